@@ -1,0 +1,41 @@
+using System;
+using UnityEngine;
+
+/// <summary>
+/// Shows only the selected weapon model.
+/// </summary>
+[Serializable]
+public class DibujadorArmas : MonoBehaviour
+{
+	public GameObject[] array_armas;
+
+	private DisparoSelectivo script_disparo_selectivo;
+
+	public virtual void Start()
+	{
+		DisparoSelectivo disparoSelectivo = (DisparoSelectivo)GetComponent(typeof(DisparoSelectivo));
+		ActivarArma(disparoSelectivo.GetNumeroArmaActiva());
+	}
+
+	/// <summary>
+	/// Activates only index num and hides the rest. An out-of-range num hides all of them.
+	/// </summary>
+	public virtual void ActivarArma(int num)
+	{
+		for (int i = 0; i < array_armas.Length; i++)
+		{
+			if (i == num)
+			{
+				array_armas[i].SetActive(true);
+			}
+			else
+			{
+				array_armas[i].SetActive(false);
+			}
+		}
+	}
+
+	public virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,38 @@
+[System.Serializable]
+public class EfectoMuerteCamara : UnityEngine.MonoBehaviour {
+    
+    /// <summary>
+    /// The Lerp factor is smooth times deltaTime, so the approach slows as the gap shrinks and
+    /// never lands exactly on the target.
+    /// </summary>
+    public float smooth;
+    public UnityEngine.Transform punto_objetivo_camara;
+    public float distancia_minima_punto;
+    private bool activar_traslacion_camara;
+    public EfectoMuerteCamara() {
+    }
+    
+    // Activa o desactiva el boolean que traslada la camara
+    public virtual void SetActivarTraslacionCamara(bool b) {
+        this.activar_traslacion_camara = b;
+    }
+    
+    public virtual void Update() {
+        if (this.activar_traslacion_camara) {
+            this.TrasladarCamara();
+        }
+    }
+    
+    // Traslada la camara hasta una posicion objetivo
+    public virtual void TrasladarCamara() {
+        // Stops adjusting within distancia_minima_punto of the target, and the rotation stops with
+        // it even if it has not finished.
+        if (!((UnityEngine.Vector3.Distance(((UnityEngine.Component)(this)).transform.position, this.punto_objetivo_camara.position) <= this.distancia_minima_punto))) {
+            ((UnityEngine.Component)(this)).transform.position = UnityEngine.Vector3.Lerp(((UnityEngine.Component)(this)).transform.position, this.punto_objetivo_camara.position, (this.smooth * UnityEngine.Time.deltaTime));
+            ((UnityEngine.Component)(this)).transform.rotation = UnityEngine.Quaternion.Lerp(((UnityEngine.Component)(this)).transform.rotation, this.punto_objetivo_camara.rotation, (this.smooth * UnityEngine.Time.deltaTime));
+        }
+    }
+    
+    public virtual void Main() {
+    }
+}

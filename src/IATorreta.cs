@@ -1,0 +1,88 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Runtime.CompilerServices;
+using UnityEngine;
+
+[Serializable]
+public class IATorreta : MonoBehaviour
+{
+	public GameObject punto_disparo;
+	private AudioSource fire_sound;
+	private float next_fire;
+	public float ratio_fire;
+	private bool activar_fire_automatico;
+	private bool desactivando_fuego_automatico;
+	public int damage_weapon;
+	private PoolManager script_pool_manager;
+	private GameObject objetivo;
+	private int alcance_torreta = 50;
+	private RaycastHit hit;
+
+	public IATorreta() : base()
+	{
+	}
+
+	public virtual void Start()
+	{
+		script_pool_manager = (PoolManager)GameObject.Find("PoolManager").GetComponent(typeof(PoolManager));
+		fire_sound = (AudioSource)GetComponent(typeof(AudioSource));
+	}
+
+	public virtual void OnEnable()
+	{
+		// Clears any firing state left over from before the turret was disabled.
+		StartCoroutine_Auto(DesactivarFuegoAutomatico());
+	}
+
+	public virtual void Update()
+	{
+		// Each frame an enemy in the barrel's line restarts the 4-second window, so firing
+		// continues about 4 seconds after the last sighting.
+		ActivarFuego();
+		if (activar_fire_automatico)
+		{
+			fireEnemy();
+		}
+	}
+
+	public virtual void ActivarFuego()
+	{
+		Vector3 adelante = transform.TransformDirection(Vector3.forward);
+		if (Physics.Raycast(transform.position, adelante, out hit, (float)alcance_torreta) && hit.collider.gameObject.tag == "Enemy")
+		{
+			objetivo = hit.collider.gameObject;
+			activar_fire_automatico = true;
+			StartCoroutine_Auto(DesactivarFuegoAutomatico());
+		}
+	}
+
+	public virtual IEnumerator DesactivarFuegoAutomatico()
+	{
+		desactivando_fuego_automatico = true;
+		yield return new WaitForSeconds((float)4);
+		activar_fire_automatico = false;
+		// Several of these coroutines can overlap; the earliest to finish stops fire even if a
+		// newer sighting started a later one.
+		desactivando_fuego_automatico = false;
+		objetivo = null;
+	}
+
+	public virtual void fireEnemy()
+	{
+		if (Time.time > next_fire)
+		{
+			AudioClip clip_efecto_disparo_arma = (AudioClip)fire_sound.clip;
+			fire_sound.PlayOneShot(clip_efecto_disparo_arma);
+			script_pool_manager.ActivarEfectoHumoArma(punto_disparo);
+			script_pool_manager.ActivarDestelloArma2(punto_disparo, null);
+			// Shots are always fired, but damage only reaches a target still alive; effects play
+			// even with no target.
+			if (objetivo != null && ((DamageManagerIA)objetivo.GetComponent(typeof(DamageManagerIA))).GetHp() > 0)
+			{
+				((DamageManagerIA)objetivo.GetComponent(typeof(DamageManagerIA))).ApplyDamage((float)damage_weapon, "cuerpo");
+			}
+			next_fire = Time.time + ratio_fire;
+		}
+	}
+}

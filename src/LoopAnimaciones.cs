@@ -1,0 +1,20 @@
+[System.Serializable]
+public class LoopAnimaciones : UnityEngine.MonoBehaviour {
+    
+    /// <summary>
+    /// Sets every clip on this object's Animation to loop.
+    /// </summary>
+    public LoopAnimaciones() {
+    }
+    
+    // Activa el bucle en las animaciones
+    public virtual void Start() {
+        ((UnityEngine.Component)(this)).animation.wrapMode = UnityEngine.WrapMode.Loop;
+    }
+    
+    public virtual void Update() {
+    }
+    
+    public virtual void Main() {
+    }
+}

@@ -1,0 +1,18 @@
+[System.Serializable]
+public class SeguirPlayer : UnityEngine.MonoBehaviour {
+    
+    private UnityEngine.GameObject player;
+    public SeguirPlayer() {
+    }
+    
+    public virtual void Start() {
+        this.player = UnityEngine.GameObject.FindGameObjectWithTag("Player");
+    }
+    
+    public virtual void Update() {
+        ((UnityEngine.Component)(this)).transform.position = UnityEngine.Vector3.Lerp(((UnityEngine.Component)(this)).transform.position, this.player.transform.position, (5 * UnityEngine.Time.deltaTime));
+    }
+    
+    public virtual void Main() {
+    }
+}

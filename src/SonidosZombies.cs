@@ -1,0 +1,28 @@
+using System;
+using System.Runtime.CompilerServices;
+using UnityEngine;
+
+[Serializable]
+public class SonidosZombies : MonoBehaviour
+{
+	public AudioSource[] array_efectos_zombie;
+	private float tiempo;
+	private float retardo = 8;
+
+	public SonidosZombies() : base()
+	{
+	}
+
+	public virtual void Update()
+	{
+		// Plays one random clip about every 8 seconds; the first fires on the first frame since
+		// tiempo starts at 0. An empty array throws here.
+		if (Time.time > tiempo)
+		{
+			int indice = UnityEngine.Random.Range(0, array_efectos_zombie.Length);
+			AudioClip clip_zombie = (AudioClip)array_efectos_zombie[indice].clip;
+			array_efectos_zombie[indice].PlayOneShot(clip_zombie);
+			tiempo = Time.time + retardo;
+		}
+	}
+}
