@@ -3,12 +3,12 @@ using UnityEngine;
 [Serializable]
 public class BombaZombie : MonoBehaviour {
 	
-    	private bg script_respawn_bomba_zombie;
+    	private ObjetoTemporal script_respawn_bomba_zombie;
     	private PoolManager script_pool_manager;
     	
     	// Use this for initialization
     	public virtual new void Awake () {
-    		script_respawn_bomba_zombie = (bg)GetComponent(typeof(bg));
+    		script_respawn_bomba_zombie = (ObjetoTemporal)GetComponent(typeof(ObjetoTemporal));
     		// Needs a scene object named PoolManager carrying a PoolManager component.
     		script_pool_manager = (PoolManager)GameObject.Find("PoolManager").GetComponent(typeof(PoolManager));
     	}

@@ -2,12 +2,12 @@ using System;
 using UnityEngine;
 [Serializable]
 public class Claymore : MonoBehaviour {
-    	private bg script_respawn_claymores;
+    	private ObjetoTemporal script_respawn_claymores;
     	private PoolManager script_pool_manager;
     
     	// Use this for initialization
     	public virtual new void Awake () {
-    		script_respawn_claymores = (bg)GetComponent(typeof(bg));
+    		script_respawn_claymores = (ObjetoTemporal)GetComponent(typeof(ObjetoTemporal));
     		script_pool_manager = (PoolManager)GameObject.Find("PoolManager").GetComponent(typeof(PoolManager));
     	}
     	

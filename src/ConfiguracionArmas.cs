@@ -29,7 +29,7 @@ public class ConfiguracionArmas : MonoBehaviour {
     			guardado_mejoras_ratio_arma_activa = "NumeroBarrasMejorasRatio" + i;
     			guardado_mejoras_damage_arma_activa = "NumeroBarrasMejorasDamage" + i;
     			guardado_mejoras_cargadores_arma_activa = "NumeroBarrasMejorasCargadores" + i;
-    			guardado_mejoras_peso_arma_activa = "NumeroBarrasMejorasPeso" + i;
+    			guardado_mejoras_peso_arma_activa = "NumeroBarrasMejorasManejo" + i;
     			
     			
     			

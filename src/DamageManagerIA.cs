@@ -24,7 +24,7 @@ public class DamageManagerIA : MonoBehaviour
 
 	public int hp;
 
-	private bg ScriptRespawnEnemy;
+	private ObjetoTemporal ScriptRespawnEnemy;
 
 	private PoolManager ScriptPoolManager;
 
@@ -73,7 +73,7 @@ public class DamageManagerIA : MonoBehaviour
 			sound_impact.clip = clip_impact;
 			sound_impact.loop = false;
 		}
-		ScriptRespawnEnemy = (bg)GetComponent(typeof(bg));
+		ScriptRespawnEnemy = (ObjetoTemporal)GetComponent(typeof(ObjetoTemporal));
 	}
 
 	/// <summary>

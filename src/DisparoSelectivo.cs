@@ -423,7 +423,7 @@ public class DisparoSelectivo : MonoBehaviour {
 	}
 	
 	public void GuardarTorreta(GameObject go){
-		((bg)go.GetComponent(typeof(bg))).Respawn();
+		((ObjetoTemporal)go.GetComponent(typeof(ObjetoTemporal))).Respawn();
 		hud_recoger_torreta.SetActive(false);
 		// Picking up gives back one turret, the inverse of ColocarTorreta.
 		municion_torretas++;

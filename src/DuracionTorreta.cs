@@ -13,7 +13,7 @@ public class DuracionTorreta : MonoBehaviour
 
 	public float duracion_torreta;
 
-	public bg script_respawn;
+	public ObjetoTemporal script_respawn;
 
 	private float ancho_barra_salud;
 

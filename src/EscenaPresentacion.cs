@@ -17,11 +17,12 @@ public class EscenaPresentacion : MonoBehaviour {
 	
 	public	void Start(){
 		StartCoroutine(CargarEscena());
+		StartCoroutine(AplicarEfectos());
 	}
 	
 	/// <summary>
 	/// This needs at least eight decals in the array; fewer throws an index error. The shots start
-	/// at 2.0 s and the last lands at about 2.92 s. No call to it appears here.
+	/// at 2.0 s and the last lands at about 2.92 s.
 	/// </summary>
 	public	IEnumerator AplicarEfectos(){
 		yield return new WaitForSeconds(2.0f);
@@ -51,8 +52,8 @@ public class EscenaPresentacion : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// The menu loads at 3.0 s. Any shot sequence started at the same time would be cut off after
-	/// about 2.92 s.
+	/// The menu loads at 3.0 s. The shot sequence started at the same time ends at about 2.92 s,
+	/// just before it.
 	/// </summary>
 	public	IEnumerator CargarEscena(){
 		yield return new WaitForSeconds(3.0f);

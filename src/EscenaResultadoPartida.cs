@@ -52,6 +52,7 @@ public class EscenaResultadoPartida : MonoBehaviour {
 		EstablecerDineroMejorasArmas();
 		EstablecerRecordEscenario();
 		AjustarGUI();
+		EstablecerTexturaEscenario();
 	}
 	
 	public	void Update(){

@@ -41,7 +41,7 @@ public class IAEnemy : MonoBehaviour
 	private GameObject[] array_waypoints;
 	private DamageManagerIA script_damage_manager_ia;
 	private DamageManagerPlayer script_damage_manager_player;
-	private bg script_respawn;
+	private ObjetoTemporal script_respawn;
 	private PoolManager script_pool_manager;
 	public  bool active_character;
 
@@ -108,7 +108,7 @@ public class IAEnemy : MonoBehaviour
 			controller.center = centro;
 		}
 		array_waypoints = GameObject.FindGameObjectsWithTag("Waypoint");
-		script_respawn = (bg)GetComponent(typeof(bg));
+		script_respawn = (ObjetoTemporal)GetComponent(typeof(ObjetoTemporal));
 		script_damage_manager_ia = (DamageManagerIA)GetComponent(typeof(DamageManagerIA));
 		script_pool_manager = (PoolManager)GameObject.Find("PoolManager").GetComponent(typeof(PoolManager));
 		// A waypoint set through SetWaypointActivo before Start is kept; only a missing one falls

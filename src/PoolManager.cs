@@ -106,7 +106,7 @@ public class PoolManager : MonoBehaviour
 		{
 			if (!array_enemys[i].activeSelf)
 			{
-				array_enemys[i].GetComponent<bg>().RestaurarTiempoDesactivar();
+				array_enemys[i].GetComponent<ObjetoTemporal>().RestaurarTiempoDesactivar();
 				// Pooled objects rest as children of their spawn point while inactive. Clearing
 				// the parent lets an active object move independently of that point.
 				array_enemys[i].transform.parent = null;
@@ -138,7 +138,7 @@ public class PoolManager : MonoBehaviour
 		{
 			if (!array_enemys_boss[i].activeSelf)
 			{
-				array_enemys_boss[i].GetComponent<bg>().RestaurarTiempoDesactivar();
+				array_enemys_boss[i].GetComponent<ObjetoTemporal>().RestaurarTiempoDesactivar();
 				array_enemys_boss[i].transform.parent = null;
 				array_enemys_boss[i].transform.position = waypoint_activo.transform.position;
 				array_enemys_boss[i].transform.rotation = waypoint_activo.transform.rotation;
@@ -161,7 +161,7 @@ public class PoolManager : MonoBehaviour
 		{
 			if (!array_granadas[i].activeSelf)
 			{
-				array_granadas[i].GetComponent<bg>().RestaurarTiempoDesactivar();
+				array_granadas[i].GetComponent<ObjetoTemporal>().RestaurarTiempoDesactivar();
 				array_granadas[i].transform.parent = null;
 				array_granadas[i].transform.position = punto.transform.position;
 				array_granadas[i].transform.rotation = punto.transform.rotation;
@@ -181,7 +181,7 @@ public class PoolManager : MonoBehaviour
 		{
 			if (!array_bombas_zombie[i].activeSelf)
 			{
-				array_bombas_zombie[i].GetComponent<bg>().RestaurarTiempoDesactivar();				
+				array_bombas_zombie[i].GetComponent<ObjetoTemporal>().RestaurarTiempoDesactivar();				
 				array_bombas_zombie[i].transform.parent = null;				
 				array_bombas_zombie[i].transform.position = punto.transform.position;
 				array_bombas_zombie[i].transform.rotation = punto.transform.rotation;
@@ -200,7 +200,7 @@ public class PoolManager : MonoBehaviour
 		{
 			if (!array_efecto_particulas_standard[i].activeSelf)
 			{
-				array_efecto_particulas_standard[i].GetComponent<bg>().RestaurarTiempoDesactivar();
+				array_efecto_particulas_standard[i].GetComponent<ObjetoTemporal>().RestaurarTiempoDesactivar();
 				array_efecto_particulas_standard[i].transform.parent = null;
 				array_efecto_particulas_standard[i].transform.position = punto.transform.position;
 				array_efecto_particulas_standard[i].transform.rotation = punto.transform.rotation;
@@ -216,7 +216,7 @@ public class PoolManager : MonoBehaviour
 		{
 			if (!array_efecto_sangre[i].activeSelf)
 			{
-				array_efecto_sangre[i].GetComponent<bg>().RestaurarTiempoDesactivar();
+				array_efecto_sangre[i].GetComponent<ObjetoTemporal>().RestaurarTiempoDesactivar();
 				array_efecto_sangre[i].transform.parent = null;
 				array_efecto_sangre[i].transform.position = punto.transform.position;
 				array_efecto_sangre[i].transform.rotation = punto.transform.rotation;
@@ -232,7 +232,7 @@ public class PoolManager : MonoBehaviour
 		{
 			if (!array_efecto_sangre_1[i].activeSelf)
 			{
-				array_efecto_sangre_1[i].GetComponent<bg>().RestaurarTiempoDesactivar();
+				array_efecto_sangre_1[i].GetComponent<ObjetoTemporal>().RestaurarTiempoDesactivar();
 				array_efecto_sangre_1[i].transform.parent = null;
 				array_efecto_sangre_1[i].transform.position = punto.transform.position;
 				Vector3 posicion = array_efecto_sangre_1[i].transform.position;
@@ -258,7 +258,7 @@ public class PoolManager : MonoBehaviour
 		{
 			if (!array_miembros[i].activeSelf)
 			{
-				array_miembros[i].GetComponent<bg>().RestaurarTiempoDesactivar();
+				array_miembros[i].GetComponent<ObjetoTemporal>().RestaurarTiempoDesactivar();
 				array_miembros[i].transform.parent = null;
 				array_miembros[i].transform.position = pos;
 				array_miembros[i].transform.rotation = rot;
@@ -276,7 +276,7 @@ public class PoolManager : MonoBehaviour
 		{
 			if (!array_efecto_humo_arma[i].activeSelf)
 			{
-				array_efecto_humo_arma[i].GetComponent<bg>().RestaurarTiempoDesactivar();
+				array_efecto_humo_arma[i].GetComponent<ObjetoTemporal>().RestaurarTiempoDesactivar();
 				array_efecto_humo_arma[i].transform.parent = null;
 				array_efecto_humo_arma[i].transform.position = punto.transform.position;
 				array_efecto_humo_arma[i].transform.rotation = punto.transform.rotation;
@@ -292,7 +292,7 @@ public class PoolManager : MonoBehaviour
 		{
 			if (!array_efecto_explosion[i].activeSelf)
 			{
-				array_efecto_explosion[i].GetComponent<bg>().RestaurarTiempoDesactivar();
+				array_efecto_explosion[i].GetComponent<ObjetoTemporal>().RestaurarTiempoDesactivar();
 				array_efecto_explosion[i].transform.parent = null;
 				array_efecto_explosion[i].transform.position = punto.transform.position;
 				// Explosions ignore the point's rotation and always spawn upright with identity
@@ -310,7 +310,7 @@ public class PoolManager : MonoBehaviour
 		{
 			if (!array_efecto_explosion_bomba_zombie[i].activeSelf)
 			{
-				array_efecto_explosion_bomba_zombie[i].GetComponent<bg>().RestaurarTiempoDesactivar();
+				array_efecto_explosion_bomba_zombie[i].GetComponent<ObjetoTemporal>().RestaurarTiempoDesactivar();
 				array_efecto_explosion_bomba_zombie[i].transform.parent = null;
 				array_efecto_explosion_bomba_zombie[i].transform.position = punto.transform.position;
 				// Identity rotation keeps this explosion upright regardless of how the point is
@@ -328,7 +328,7 @@ public class PoolManager : MonoBehaviour
 		{
 			if (!array_efecto_humo_explosion[i].activeSelf)
 			{
-				array_efecto_humo_explosion[i].GetComponent<bg>().RestaurarTiempoDesactivar();
+				array_efecto_humo_explosion[i].GetComponent<ObjetoTemporal>().RestaurarTiempoDesactivar();
 				array_efecto_humo_explosion[i].transform.parent = null;
 				array_efecto_humo_explosion[i].transform.position = punto.transform.position;
 				// The smoke is also spawned upright and ignores the point's rotation.
@@ -345,7 +345,7 @@ public class PoolManager : MonoBehaviour
 		{
 			if (!array_destello_arma[i].activeSelf)
 			{
-				array_destello_arma[i].GetComponent<bg>().RestaurarTiempoDesactivar();
+				array_destello_arma[i].GetComponent<ObjetoTemporal>().RestaurarTiempoDesactivar();
 				// Unlike the other effects, the muzzle flash is attached to the given parent so it
 				// follows the weapon while visible. A null parent leaves it loose in the world.
 				array_destello_arma[i].transform.parent = parent;
@@ -363,7 +363,7 @@ public class PoolManager : MonoBehaviour
 		{
 			if (!array_destello_arma_2[i].activeSelf)
 			{
-				array_destello_arma_2[i].GetComponent<bg>().RestaurarTiempoDesactivar();
+				array_destello_arma_2[i].GetComponent<ObjetoTemporal>().RestaurarTiempoDesactivar();
 				// The second flash is also attached to the caller's parent so it moves with the
 				// weapon.
 				array_destello_arma_2[i].transform.parent = parent;
@@ -381,7 +381,7 @@ public class PoolManager : MonoBehaviour
 		{
 			if (!array_claymore[i].activeSelf)
 			{
-				array_claymore[i].GetComponent<bg>().RestaurarTiempoDesactivar();
+				array_claymore[i].GetComponent<ObjetoTemporal>().RestaurarTiempoDesactivar();
 				// The mine is briefly parented so that the -0.8 local drop follows the point's
 				// orientation. It is detached afterwards so it stays on the ground instead of
 				// moving with the point.
@@ -421,7 +421,7 @@ public class PoolManager : MonoBehaviour
 		// active.
 		if (!(((DuracionTorreta)array_torretas[0].GetComponent(typeof(DuracionTorreta))).GetDuracionTorreta() <= 0) && !array_torretas[0].activeSelf)
 		{
-			array_torretas[0].GetComponent<bg>().RestaurarTiempoDesactivar();
+			array_torretas[0].GetComponent<ObjetoTemporal>().RestaurarTiempoDesactivar();
 			// The turret is parented to the point so that the local offset (0, -0.55, 1.5) is
 			// applied in the point's frame: 0.55 down and 1.5 forward. It is then detached so it
 			// stays put when the point moves.
@@ -433,7 +433,7 @@ public class PoolManager : MonoBehaviour
 		}
 		else
 		{
-			array_torretas[1].GetComponent<bg>().RestaurarTiempoDesactivar();
+			array_torretas[1].GetComponent<ObjetoTemporal>().RestaurarTiempoDesactivar();
 			array_torretas[1].transform.parent = punto.transform;
 			array_torretas[1].transform.localPosition = new Vector3(0, -0.55f, 1.5f);
 			array_torretas[1].transform.parent = null;
@@ -465,7 +465,7 @@ public class PoolManager : MonoBehaviour
 			array_enemys[i] = (GameObject)Instantiate(prefab_enemy[e_controller], punto_instanciacion_enemys.transform.position, punto_instanciacion_enemys.transform.rotation);
 			array_enemys[i].transform.parent = punto_instanciacion_enemys.transform;
 			// Each object is given its own spawn point as its respawn point.
-			array_enemys[i].GetComponent<bg>().EstablecerPuntoRespawn(punto_instanciacion_enemys);
+			array_enemys[i].GetComponent<ObjetoTemporal>().EstablecerPuntoRespawn(punto_instanciacion_enemys);
 			// Each object is deactivated right after creation, so its activeSelf is false. The
 			// Activar methods read that flag to mean "free".
 			array_enemys[i].SetActive(false);
@@ -523,7 +523,7 @@ public class PoolManager : MonoBehaviour
 		{
 			array_enemys_boss[i] = (GameObject)Instantiate(prefab_enemy_boss, punto_instanciacion_enemys_boss.transform.position, punto_instanciacion_enemys_boss.transform.rotation);
 			array_enemys_boss[i].transform.parent = punto_instanciacion_enemys_boss.transform;
-			array_enemys_boss[i].GetComponent<bg>().EstablecerPuntoRespawn(punto_instanciacion_enemys_boss);
+			array_enemys_boss[i].GetComponent<ObjetoTemporal>().EstablecerPuntoRespawn(punto_instanciacion_enemys_boss);
 			array_enemys_boss[i].SetActive(false);
 			IAEnemy ia = null;
 			ia = (IAEnemy)array_enemys_boss[i].GetComponent(typeof(IAEnemy));
@@ -545,7 +545,7 @@ public class PoolManager : MonoBehaviour
 		{
 			array_granadas[i] = (GameObject)Instantiate(prefab_granada, punto_instanciacion_granadas.transform.position, punto_instanciacion_granadas.transform.rotation);
 			array_granadas[i].transform.parent = punto_instanciacion_granadas.transform;
-			array_granadas[i].GetComponent<bg>().EstablecerPuntoRespawn(punto_instanciacion_granadas);
+			array_granadas[i].GetComponent<ObjetoTemporal>().EstablecerPuntoRespawn(punto_instanciacion_granadas);
 			array_granadas[i].SetActive(false);
 		}
 	}
@@ -557,7 +557,7 @@ public class PoolManager : MonoBehaviour
 		{
 			array_bombas_zombie[i] = (GameObject)Instantiate(prefab_bomba_zombie, punto_instanciacion_bombas_zombie.transform.position, punto_instanciacion_bombas_zombie.transform.rotation);
 			array_bombas_zombie[i].transform.parent = punto_instanciacion_bombas_zombie.transform;
-			array_bombas_zombie[i].GetComponent<bg>().EstablecerPuntoRespawn(punto_instanciacion_bombas_zombie);
+			array_bombas_zombie[i].GetComponent<ObjetoTemporal>().EstablecerPuntoRespawn(punto_instanciacion_bombas_zombie);
 			array_bombas_zombie[i].SetActive(false);
 		}
 	}
@@ -569,7 +569,7 @@ public class PoolManager : MonoBehaviour
 		{
 			array_efecto_particulas_standard[i] = (GameObject)Instantiate(prefab_efecto_particulas_standard, punto_instanciacion_efecto_particulas_standard.transform.position, punto_instanciacion_efecto_particulas_standard.transform.rotation);
 			array_efecto_particulas_standard[i].transform.parent = punto_instanciacion_efecto_particulas_standard.transform;
-			array_efecto_particulas_standard[i].GetComponent<bg>().EstablecerPuntoRespawn(punto_instanciacion_efecto_particulas_standard);
+			array_efecto_particulas_standard[i].GetComponent<ObjetoTemporal>().EstablecerPuntoRespawn(punto_instanciacion_efecto_particulas_standard);
 			array_efecto_particulas_standard[i].SetActive(false);
 		}
 	}
@@ -581,7 +581,7 @@ public class PoolManager : MonoBehaviour
 		{
 			array_efecto_sangre[i] = (GameObject)Instantiate(prefab_efecto_sangre, punto_instanciacion_efecto_sangre.transform.position, punto_instanciacion_efecto_sangre.transform.rotation);
 			array_efecto_sangre[i].transform.parent = punto_instanciacion_efecto_sangre.transform;
-			array_efecto_sangre[i].GetComponent<bg>().EstablecerPuntoRespawn(punto_instanciacion_efecto_sangre);
+			array_efecto_sangre[i].GetComponent<ObjetoTemporal>().EstablecerPuntoRespawn(punto_instanciacion_efecto_sangre);
 			array_efecto_sangre[i].SetActive(false);
 		}
 	}
@@ -593,7 +593,7 @@ public class PoolManager : MonoBehaviour
 		{
 			array_efecto_sangre_1[i] = (GameObject)Instantiate(prefab_efecto_sangre_1, punto_instanciacion_efecto_sangre_1.transform.position, punto_instanciacion_efecto_sangre_1.transform.rotation);
 			array_efecto_sangre_1[i].transform.parent = punto_instanciacion_efecto_sangre_1.transform;
-			array_efecto_sangre_1[i].GetComponent<bg>().EstablecerPuntoRespawn(punto_instanciacion_efecto_sangre_1);
+			array_efecto_sangre_1[i].GetComponent<ObjetoTemporal>().EstablecerPuntoRespawn(punto_instanciacion_efecto_sangre_1);
 			array_efecto_sangre_1[i].SetActive(false);
 		}
 	}
@@ -606,7 +606,7 @@ public class PoolManager : MonoBehaviour
 		{
 			array_miembros[i] = (GameObject)Instantiate(prefab_miembro, punto_instanciacion_miembros.transform.position, punto_instanciacion_miembros.transform.rotation);
 			array_miembros[i].transform.parent = punto_instanciacion_miembros.transform;
-			array_miembros[i].GetComponent<bg>().EstablecerPuntoRespawn(punto_instanciacion_miembros);
+			array_miembros[i].GetComponent<ObjetoTemporal>().EstablecerPuntoRespawn(punto_instanciacion_miembros);
 			array_miembros[i].SetActive(false);
 		}
 	}
@@ -620,7 +620,7 @@ public class PoolManager : MonoBehaviour
 		{
 			array_efecto_humo_arma[i] = (GameObject)Instantiate(prefab_efecto_humo_arma, punto_instanciacion_efecto_humo_arma.transform.position, punto_instanciacion_efecto_humo_arma.transform.rotation);
 			array_efecto_humo_arma[i].transform.parent = punto_instanciacion_efecto_humo_arma.transform;
-			array_efecto_humo_arma[i].GetComponent<bg>().EstablecerPuntoRespawn(punto_instanciacion_efecto_humo_arma);
+			array_efecto_humo_arma[i].GetComponent<ObjetoTemporal>().EstablecerPuntoRespawn(punto_instanciacion_efecto_humo_arma);
 			array_efecto_humo_arma[i].SetActive(false);
 		}
 	}
@@ -632,7 +632,7 @@ public class PoolManager : MonoBehaviour
 		{
 			array_efecto_explosion[i] = (GameObject)Instantiate(prefab_efecto_explosion, punto_instanciacion_efecto_explosion.transform.position, punto_instanciacion_efecto_explosion.transform.rotation);
 			array_efecto_explosion[i].transform.parent = punto_instanciacion_efecto_explosion.transform;
-			array_efecto_explosion[i].GetComponent<bg>().EstablecerPuntoRespawn(punto_instanciacion_efecto_explosion);
+			array_efecto_explosion[i].GetComponent<ObjetoTemporal>().EstablecerPuntoRespawn(punto_instanciacion_efecto_explosion);
 			array_efecto_explosion[i].SetActive(false);
 		}
 	}
@@ -644,7 +644,7 @@ public class PoolManager : MonoBehaviour
 		{
 			array_efecto_explosion_bomba_zombie[i] = (GameObject)Instantiate(prefab_efecto_explosion_bomba_zombie, punto_instanciacion_efecto_explosion_bomba_zombie.transform.position, punto_instanciacion_efecto_explosion_bomba_zombie.transform.rotation);
 			array_efecto_explosion_bomba_zombie[i].transform.parent = punto_instanciacion_efecto_explosion_bomba_zombie.transform;
-			array_efecto_explosion_bomba_zombie[i].GetComponent<bg>().EstablecerPuntoRespawn(punto_instanciacion_efecto_explosion_bomba_zombie);
+			array_efecto_explosion_bomba_zombie[i].GetComponent<ObjetoTemporal>().EstablecerPuntoRespawn(punto_instanciacion_efecto_explosion_bomba_zombie);
 			array_efecto_explosion_bomba_zombie[i].SetActive(false);
 		}
 	}
@@ -656,7 +656,7 @@ public class PoolManager : MonoBehaviour
 		{
 			array_efecto_humo_explosion[i] = (GameObject)Instantiate(prefab_efecto_humo_explosion, punto_instanciacion_efecto_humo_explosion.transform.position, punto_instanciacion_efecto_humo_explosion.transform.rotation);
 			array_efecto_humo_explosion[i].transform.parent = punto_instanciacion_efecto_humo_explosion.transform;
-			array_efecto_humo_explosion[i].GetComponent<bg>().EstablecerPuntoRespawn(punto_instanciacion_efecto_humo_explosion);
+			array_efecto_humo_explosion[i].GetComponent<ObjetoTemporal>().EstablecerPuntoRespawn(punto_instanciacion_efecto_humo_explosion);
 			array_efecto_humo_explosion[i].SetActive(false);
 		}
 	}
@@ -669,7 +669,7 @@ public class PoolManager : MonoBehaviour
 		{
 			array_destello_arma[i] = (GameObject)Instantiate(prefab_destello_arma, punto_instanciacion_destello_arma.transform.position, punto_instanciacion_destello_arma.transform.rotation);
 			array_destello_arma[i].transform.parent = punto_instanciacion_destello_arma.transform;
-			array_destello_arma[i].GetComponent<bg>().EstablecerPuntoRespawn(punto_instanciacion_destello_arma);
+			array_destello_arma[i].GetComponent<ObjetoTemporal>().EstablecerPuntoRespawn(punto_instanciacion_destello_arma);
 			array_destello_arma[i].SetActive(false);
 		}
 	}
@@ -681,7 +681,7 @@ public class PoolManager : MonoBehaviour
 		{
 			array_destello_arma_2[i] = (GameObject)Instantiate(prefab_destello_arma_2, punto_instanciacion_destello_arma_2.transform.position, punto_instanciacion_destello_arma_2.transform.rotation);
 			array_destello_arma_2[i].transform.parent = punto_instanciacion_destello_arma_2.transform;
-			array_destello_arma_2[i].GetComponent<bg>().EstablecerPuntoRespawn(punto_instanciacion_destello_arma_2);
+			array_destello_arma_2[i].GetComponent<ObjetoTemporal>().EstablecerPuntoRespawn(punto_instanciacion_destello_arma_2);
 			array_destello_arma_2[i].SetActive(false);
 		}
 	}
@@ -695,7 +695,7 @@ public class PoolManager : MonoBehaviour
 		{
 			array_claymore[i] = (GameObject)Instantiate(prefab_claymore, punto_instanciacion_claymore.transform.position, punto_instanciacion_claymore.transform.rotation);
 			array_claymore[i].transform.parent = punto_instanciacion_claymore.transform;
-			array_claymore[i].GetComponent<bg>().EstablecerPuntoRespawn(punto_instanciacion_claymore);
+			array_claymore[i].GetComponent<ObjetoTemporal>().EstablecerPuntoRespawn(punto_instanciacion_claymore);
 			array_claymore[i].SetActive(false);
 		}
 	}
@@ -709,7 +709,7 @@ public class PoolManager : MonoBehaviour
 		{
 			array_torretas[i] = (GameObject)Instantiate(prefab_torreta, punto_instanciacion_torretas.transform.position, punto_instanciacion_torretas.transform.rotation);
 			array_torretas[i].transform.parent = punto_instanciacion_torretas.transform;
-			array_torretas[i].GetComponent<bg>().EstablecerPuntoRespawn(punto_instanciacion_torretas);
+			array_torretas[i].GetComponent<ObjetoTemporal>().EstablecerPuntoRespawn(punto_instanciacion_torretas);
 			array_torretas[i].SetActive(false);
 		}
 	}
