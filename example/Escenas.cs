@@ -680,39 +680,14 @@ public static class Escenas {
 	
 	// Zombie: pivote en los pies, CharacterController de 2 de alto y una cabeza aparte para los headshots
 	private static GameObject PrefabEnemigo(){
-		GameObject enemigo = Anfitrion.CrearPrefab("Enemy");
-		enemigo.tag = "Enemy";
-		enemigo.layer = 8;
-		CharacterController controller = (CharacterController)enemigo.AddComponent(typeof(CharacterController));
-		controller.height = 2;
-		controller.radius = 0.5f;
-		controller.center = new Vector3(0, 1, 0);
-		enemigo.AddComponent(typeof(Renderer));
-		Animation animaciones = Animaciones(enemigo, 1, "walk", "crawl", "zombieRun", "hit1", "attack1", "attack2", "fallBack", "fallToFace");
-		GameObject malla = Objeto("Malla", enemigo);
-		
+		GameObject enemigo = PrefabZombie("Enemy", 2, 0.5f, 5, 10, "muerte_zombie", new string[]{"zombie_0", "zombie_1"},
+			"walk", "crawl", "zombieRun", "hit1", "attack1", "attack2", "fallBack", "fallToFace");
 		// La cabeza sobresale un poco del cuerpo (1.65 a 1.95 de alto) para que un disparo algo alto le de antes
 		GameObject cabeza = Objeto("Cabeza", enemigo, new Vector3(0, 1.8f, 0));
 		cabeza.tag = "CabezaEnemy";
 		cabeza.layer = 8;
-		BoxCollider caja_cabeza = Caja(cabeza, Vector3.zero, new Vector3(1.1f, 0.3f, 1.1f), false);
-		
-		IAEnemy ia = (IAEnemy)enemigo.AddComponent(typeof(IAEnemy));
-		ia.distancia_minima_punto = 1.5f;
-		ia.speed_rotation = 5;
-		ia.damage_cuerpo_cuerpo = 10;
-		ia.active_character = false;
-		DamageManagerIA damage = (DamageManagerIA)enemigo.AddComponent(typeof(DamageManagerIA));
-		damage.activar_efecto_sangre = true;
-		damage.clip_impact = Clip("impacto_zombie", 0.3f);
-		damage.clip_muerte = Clip("muerte_zombie", 1);
-		damage.cabeza_zombie = caja_cabeza;
-		((ObjetoTemporal)enemigo.AddComponent(typeof(ObjetoTemporal))).Lifetime = 100000;
-		SonidosZombies sonidos = (SonidosZombies)enemigo.AddComponent(typeof(SonidosZombies));
-		sonidos.array_efectos_zombie = new AudioSource[]{ Sonido(enemigo, Clip("zombie_0", 1.5f)), Sonido(enemigo, Clip("zombie_1", 1.5f)) };
-		DesactivarElementosIA desactivar = (DesactivarElementosIA)enemigo.AddComponent(typeof(DesactivarElementosIA));
-		desactivar.mesh_ia = malla;
-		desactivar.animaciones = animaciones;
+		DamageManagerIA damage = (DamageManagerIA)enemigo.GetComponent(typeof(DamageManagerIA));
+		damage.cabeza_zombie = Caja(cabeza, Vector3.zero, new Vector3(1.1f, 0.3f, 1.1f), false);
 		CabezaZombie script_cabeza = (CabezaZombie)cabeza.AddComponent(typeof(CabezaZombie));
 		script_cabeza.script_damage_manager_ia_zombie_padre = damage;
 		return enemigo;
@@ -720,35 +695,39 @@ public static class Escenas {
 	
 	// Zombie grande: mas alto y ancho, lanza bombas desde punto_disparo_boss
 	private static GameObject PrefabBoss(){
-		GameObject boss = Anfitrion.CrearPrefab("Enemy_Boss");
-		boss.tag = "Enemy";
-		boss.layer = 8;
-		CharacterController controller = (CharacterController)boss.AddComponent(typeof(CharacterController));
-		controller.height = 3;
-		controller.radius = 1;
-		controller.center = new Vector3(0, 1.5f, 0);
-		boss.AddComponent(typeof(Renderer));
-		Animation animaciones = Animaciones(boss, 1.5f, "walk", "death", "attack1", "attack2");
-		GameObject malla = Objeto("Malla", boss);
-		GameObject punto_disparo = Objeto("PuntoDisparoBoss", boss, new Vector3(0, 2.5f, 1.5f));
-		
-		IAEnemy ia = (IAEnemy)boss.AddComponent(typeof(IAEnemy));
+		GameObject boss = PrefabZombie("Enemy_Boss", 3, 1, 3, 30, "muerte_boss", new string[]{"boss_0"}, "walk", "death", "attack1", "attack2");
+		((IAEnemy)boss.GetComponent(typeof(IAEnemy))).punto_disparo_boss = Objeto("PuntoDisparoBoss", boss, new Vector3(0, 2.5f, 1.5f));
+		return boss;
+	}
+	
+	// Lo comun de los zombies: controlador, IA, salud, respawn, sonidos y la malla que se apaga fuera de la vista
+	private static GameObject PrefabZombie(string nombre, float alto, float radio, float giro, int damage_cuerpo_cuerpo, string clip_muerte, string[] sonidos_zombie, params string[] clips){
+		GameObject zombie = Anfitrion.CrearPrefab(nombre);
+		zombie.tag = "Enemy";
+		zombie.layer = 8;
+		CharacterController controller = (CharacterController)zombie.AddComponent(typeof(CharacterController));
+		controller.height = alto;
+		controller.radius = radio;
+		controller.center = new Vector3(0, alto / 2, 0);
+		zombie.AddComponent(typeof(Renderer));
+		Animation animaciones = Animaciones(zombie, alto / 2, clips);
+		IAEnemy ia = (IAEnemy)zombie.AddComponent(typeof(IAEnemy));
 		ia.distancia_minima_punto = 1.5f;
-		ia.speed_rotation = 3;
-		ia.damage_cuerpo_cuerpo = 30;
+		ia.speed_rotation = giro;
+		ia.damage_cuerpo_cuerpo = damage_cuerpo_cuerpo;
 		ia.active_character = false;
-		ia.punto_disparo_boss = punto_disparo;
-		DamageManagerIA damage = (DamageManagerIA)boss.AddComponent(typeof(DamageManagerIA));
+		DamageManagerIA damage = (DamageManagerIA)zombie.AddComponent(typeof(DamageManagerIA));
 		damage.activar_efecto_sangre = true;
 		damage.clip_impact = Clip("impacto_zombie", 0.3f);
-		damage.clip_muerte = Clip("muerte_boss", 2);
-		((ObjetoTemporal)boss.AddComponent(typeof(ObjetoTemporal))).Lifetime = 100000;
-		SonidosZombies sonidos = (SonidosZombies)boss.AddComponent(typeof(SonidosZombies));
-		sonidos.array_efectos_zombie = new AudioSource[]{ Sonido(boss, Clip("boss_0", 2)) };
-		DesactivarElementosIA desactivar = (DesactivarElementosIA)boss.AddComponent(typeof(DesactivarElementosIA));
-		desactivar.mesh_ia = malla;
+		damage.clip_muerte = Clip(clip_muerte, alto - 1);
+		((ObjetoTemporal)zombie.AddComponent(typeof(ObjetoTemporal))).Lifetime = 100000;
+		SonidosZombies sonidos = (SonidosZombies)zombie.AddComponent(typeof(SonidosZombies));
+		sonidos.array_efectos_zombie = new AudioSource[sonidos_zombie.Length];
+		for(int i = 0; i < sonidos_zombie.Length; i++) sonidos.array_efectos_zombie[i] = Sonido(zombie, Clip(sonidos_zombie[i], alto - 0.5f));
+		DesactivarElementosIA desactivar = (DesactivarElementosIA)zombie.AddComponent(typeof(DesactivarElementosIA));
+		desactivar.mesh_ia = Objeto("Malla", zombie);
 		desactivar.animaciones = animaciones;
-		return boss;
+		return zombie;
 	}
 	
 	// Mina: un trigger de 2 x 2 x 2 que salta con un "Enemy"
