@@ -403,7 +403,11 @@ public static class Escenas {
 			Rect r = Disposicion.EquipoArmas[i % 3];
 			s.array_botones_armas_menu[i] = Boton("BotonArma_" + i, menu, r);
 			Texto("TextoArma_" + i, s.array_botones_armas_menu[i].gameObject, NombresArmas[i].ToUpper() + " 5000$", r);
-			if(i >= 2) letreros[i] = Texto("LetreroExpArma_" + i, menu, "UNLOCK " + experiencia[i] + " EXP", r.x, r.y - 40, r.width, 30).gameObject;
+			// Apagados: DesbloqueoArmasEXP enciende los de las armas bloqueadas de la pagina a la vista
+			if(i >= 2){
+				letreros[i] = Texto("LetreroExpArma_" + i, menu, "UNLOCK " + experiencia[i] + " EXP", r.x, r.y - 40, r.width, 30).gameObject;
+				letreros[i].SetActive(false);
+			}
 			if(i >= 3) s.array_botones_armas_menu[i].gameObject.SetActive(false);
 		}
 		s.letrero_exp_arma_2 = letreros[2];

@@ -232,7 +232,11 @@ namespace UnityEngine
 		internal static void Enviar(GameObject go, string nombre, object argumento)
 		{
 			foreach (Component c in go.componentes.ToArray())
-				if (c is MonoBehaviour mb && !mb.destruido) Invocar(mb, nombre, argumento);
+				if (c is MonoBehaviour mb && !mb.destruido)
+				{
+					if (argumento == null) Invocar(mb, nombre);
+					else Invocar(mb, nombre, argumento);
+				}
 		}
 
 		static void Error(Exception e)
