@@ -90,7 +90,6 @@ public static class Escenas {
 		Sonido(presentacion, Clip("disparo", 0.3f));
 		EscenaPresentacion script_presentacion = (EscenaPresentacion)presentacion.AddComponent(typeof(EscenaPresentacion));
 		script_presentacion.array_decalls = decals;
-		Boton("Logo", 440, 260, 400, 200);
 		
 		Objeto("Publicidad", null).AddComponent(typeof(IniciarPublicidad));
 		
@@ -190,7 +189,6 @@ public static class Escenas {
 		GameObject precarga = Objeto("EscenaPrecarga", null);
 		Sonido(precarga, Clip("boton", 0.2f));
 		EscenaPrecarga script_precarga = (EscenaPrecarga)precarga.AddComponent(typeof(EscenaPrecarga));
-		Texto("TextoAyuda", "MOVE: LEFT STICK   LOOK: DRAG RIGHT   FIRE: BUTTON", 240, 480, 800, 40);
 		script_precarga.boton_continuar = Boton("BotonContinuar", Disposicion.PrecargaContinuar);
 		Texto("TextoContinuar", "CONTINUE", Disposicion.PrecargaContinuar);
 		GameObject cargando = Cargando(540, 340);

@@ -6,13 +6,6 @@ using UnityEngine;
 /// </summary>
 public class GUIDamage : MonoBehaviour {
 
-	//Función que se llama al despertar: la textura empieza invisible
-	public void Awake(){
-		Color color_damage = guiTexture.color;
-		color_damage.a = 0;
-		guiTexture.color = color_damage;
-	}
-	
 	//Añadimos un FadeOut a la textura de damage mientras sea visible
 	public void FixedUpdate(){
 		if(guiTexture.color.a > 0){

@@ -1,5 +1,5 @@
 /// <summary>
-/// Behaviour modes of an enemy, chosen by PoolManager when it activates one.
+/// Behaviour modes of an enemy, set by PoolManager when it fills the pool.
 /// </summary>
 public enum TipoIA {
 	IA_Modo_0,

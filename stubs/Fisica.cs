@@ -134,8 +134,6 @@ namespace UnityEngine
 	{
 		public Vector3 velocity { get; set; }
 		public float mass { get; set; } = 1;
-		public bool isKinematic { get; set; }
-		public bool useGravity { get; set; } = true;
 
 		// A push away from the centre, weaker with distance and none past the radius; the upwards modifier moves
 		// the centre down so the push lifts.
@@ -164,7 +162,6 @@ namespace UnityEngine
 		public Collider collider { get; internal set; }
 		public GameObject gameObject { get { return collider.gameObject; } }
 		public Transform transform { get { return collider.transform; } }
-		public Vector3 relativeVelocity { get; internal set; }
 	}
 
 	public static class Physics
@@ -239,8 +236,8 @@ namespace UnityEngine
 			{
 				if (!go.EnEscena || !go.activeInHierarchy) continue;
 				Rigidbody rb = go.GetComponent<Rigidbody>();
-				if (rb == null || rb.isKinematic) continue;
-				if (rb.useGravity) rb.velocity += gravity * paso;
+				if (rb == null) continue;
+				rb.velocity += gravity * paso;
 				go.transform.position += rb.velocity * paso;
 			}
 			var actuales = new HashSet<KeyValuePair<Collider, Collider>>();
@@ -262,9 +259,8 @@ namespace UnityEngine
 					}
 					else
 					{
-						Vector3 relativa = Velocidad(a) - Velocidad(b);
-						Anfitrion.Enviar(a.gameObject, "OnCollisionEnter", new Collision { collider = b, relativeVelocity = relativa });
-						Anfitrion.Enviar(b.gameObject, "OnCollisionEnter", new Collision { collider = a, relativeVelocity = -relativa });
+						Anfitrion.Enviar(a.gameObject, "OnCollisionEnter", new Collision { collider = b });
+						Anfitrion.Enviar(b.gameObject, "OnCollisionEnter", new Collision { collider = a });
 					}
 				}
 			}
@@ -281,14 +277,7 @@ namespace UnityEngine
 
 		static bool Dinamico(Collider c)
 		{
-			Rigidbody rb = c.attachedRigidbody;
-			return rb != null && !rb.isKinematic;
-		}
-
-		static Vector3 Velocidad(Collider c)
-		{
-			Rigidbody rb = c.attachedRigidbody;
-			return rb == null ? Vector3.zero : rb.velocity;
+			return c.attachedRigidbody != null;
 		}
 	}
 }

@@ -4,25 +4,16 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public class Texture : Object
-	{
-		public int width { get; set; }
-		public int height { get; set; }
-	}
+	public class Texture : Object { }
 
 	public class Texture2D : Texture
 	{
-		public Texture2D(int ancho, int alto)
-		{
-			width = ancho;
-			height = alto;
-		}
+		public Texture2D(int ancho, int alto) { }
 	}
 
 	public class Material : Object
 	{
 		public Texture mainTexture { get; set; }
-		public Color color { get; set; } = Color.white;
 	}
 
 	public class GUISkin : Object { }

@@ -30,13 +30,11 @@ namespace UnityEngine
 		}
 	}
 
-	public enum SystemLanguage { English, French, German, Italian, Portuguese, Spanish, Unknown }
+	public enum SystemLanguage { Spanish, Unknown }
 
 	public static class Application
 	{
 		public static void LoadLevel(string nombre) { Anfitrion.escena_pendiente = nombre; }
-
-		public static string loadedLevelName { get { return Anfitrion.EscenaActual; } }
 
 		public static void OpenURL(string url) { Anfitrion.Registro.Add("URL " + url); }
 
@@ -48,19 +46,7 @@ namespace UnityEngine
 
 		public static SystemLanguage systemLanguage
 		{
-			get
-			{
-				switch (CultureInfo.CurrentUICulture.TwoLetterISOLanguageName)
-				{
-					case "es": return SystemLanguage.Spanish;
-					case "en": return SystemLanguage.English;
-					case "fr": return SystemLanguage.French;
-					case "de": return SystemLanguage.German;
-					case "it": return SystemLanguage.Italian;
-					case "pt": return SystemLanguage.Portuguese;
-					default: return SystemLanguage.Unknown;
-				}
-			}
+			get { return CultureInfo.CurrentUICulture.TwoLetterISOLanguageName == "es" ? SystemLanguage.Spanish : SystemLanguage.Unknown; }
 		}
 	}
 
@@ -77,8 +63,6 @@ namespace UnityEngine
 		}
 
 		public static void SetInt(string clave, int valor) { enteros[clave] = valor; }
-
-		public static bool HasKey(string clave) { return enteros.ContainsKey(clave); }
 	}
 
 	public static class Debug
@@ -141,19 +125,7 @@ namespace UnityEngine
 
 	public static class LayerMask
 	{
-		public static int NameToLayer(string nombre)
-		{
-			switch (nombre)
-			{
-				case "Default": return 0;
-				case "TransparentFX": return 1;
-				case "Ignore Raycast": return 2;
-				case "Water": return 4;
-				case "UI": return 5;
-				case "Player": return 9;
-				default: return -1;
-			}
-		}
+		public static int NameToLayer(string nombre) { return nombre == "Player" ? 9 : -1; }
 	}
 
 	public enum WrapMode { Default = 0, Once = 1, Loop = 2, PingPong = 4, ClampForever = 8 }

@@ -1,12 +1,5 @@
-// Stand-in for Unity Standard Assets' MouseLook: turns its object with the mouse axes. The game only switches it off.
+// Stand-in for Unity Standard Assets' MouseLook, which turns its object with the mouse axes. The game only switches it
+// off (Plataformas, before any Update), so nothing of it is needed here.
 using UnityEngine;
 
-public class MouseLook : MonoBehaviour
-{
-	public float sensibilidad = 15;
-
-	public void Update()
-	{
-		transform.Rotate(-Input.GetAxis("Mouse Y") * sensibilidad, Input.GetAxis("Mouse X") * sensibilidad, 0);
-	}
-}
+public class MouseLook : MonoBehaviour { }

@@ -211,8 +211,6 @@ namespace UnityEngine
 		public Coroutine StartCoroutine(IEnumerator rutina) { return Anfitrion.IniciarCorrutina(this, rutina); }
 
 		public Coroutine StartCoroutine_Auto(IEnumerator rutina) { return StartCoroutine(rutina); }
-
-		public void StopAllCoroutines() { Anfitrion.DetenerCorrutinas(this); }
 	}
 
 	public class YieldInstruction { }
@@ -259,8 +257,6 @@ namespace UnityEngine
 		}
 
 		public Transform root { get { return padre == null ? this : padre.root; } }
-		public int childCount { get { return hijos.Count; } }
-		public Transform GetChild(int i) { return hijos[i]; }
 		public IEnumerator GetEnumerator() { return hijos.ToArray().GetEnumerator(); }
 
 		public Vector3 lossyScale { get { return padre == null ? localScale : Vector3.Scale(padre.lossyScale, localScale); } }
@@ -280,8 +276,6 @@ namespace UnityEngine
 		public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
 		public Vector3 localEulerAngles { get { return localRotation.eulerAngles; } set { localRotation = Quaternion.Euler(value); } }
 		public Vector3 forward { get { return rotation * Vector3.forward; } }
-		public Vector3 right { get { return rotation * Vector3.right; } }
-		public Vector3 up { get { return rotation * Vector3.up; } }
 
 		public Vector3 TransformDirection(Vector3 direccion) { return rotation * direccion; }
 

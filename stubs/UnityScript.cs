@@ -3,19 +3,11 @@ namespace UnityScript.Lang
 {
     public class Array
     {
-        private readonly object[] elementos;
+        private readonly int longitud;
 
-        public Array(int n) { elementos = new object[n]; }
+        public Array(int n) { longitud = n; }
 
-        public int length => elementos.Length;
-
-        public System.Array ToBuiltin(System.Type type)
-        {
-            System.Array resultado = System.Array.CreateInstance(type, elementos.Length);
-            for (int i = 0; i < elementos.Length; i++)
-                if (elementos[i] != null) resultado.SetValue(elementos[i], i);
-            return resultado;
-        }
+        public System.Array ToBuiltin(System.Type type) => System.Array.CreateInstance(type, longitud);
     }
 
     public static class Extensions

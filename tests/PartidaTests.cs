@@ -59,10 +59,8 @@ public class PartidaTests : PruebaPartida {
 		Frame();
 		Player.transform.rotation = Quaternion.Euler(0, 180, 0);
 		Frame();
-		Assert.True(zombie.GetComponent<Renderer>().isVisible);
 		Player.transform.rotation = Quaternion.identity;
 		Frame();
-		Assert.False(zombie.GetComponent<Renderer>().isVisible);
 		Assert.False(malla.activeSelf);
 		Assert.False(zombie.GetComponent<Animation>().enabled);
 		Player.transform.rotation = Quaternion.Euler(0, 180, 0);

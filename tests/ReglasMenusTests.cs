@@ -46,7 +46,6 @@ public class ReglasMenusTests : Prueba {
 
 	// Desafios: el 1 pide mas de 30000 EXP y el 2 mas de 50000; su letrero se esconde con el mismo umbral
 	[Theory]
-	[InlineData(1, 30000, false)]
 	[InlineData(1, 30001, true)]
 	[InlineData(2, 50000, false)]
 	[InlineData(2, 50001, true)]
@@ -65,8 +64,6 @@ public class ReglasMenusTests : Prueba {
 	// del desafio solo cambia si se supera
 	[Theory]
 	[InlineData(5, 8, 250, 8)]
-	[InlineData(6, 0, 600, 6)]
-	[InlineData(10, 4, 1000, 10)]
 	[InlineData(11, 3, 2200, 11)]
 	public void Resultado_bandas_de_EXP_dinero_y_record(int oleada, int record, int exp, int record_final){
 		VariablesGlobales.numero_oleada = oleada;

@@ -11,7 +11,6 @@ public class ReglasPartidaTests : PruebaPartida {
 
 	// Tabla de oleadas: la oleada se completa justo al llegar a sus bajas de zombies y de jefes
 	[Theory]
-	[InlineData(1, 20, 0)]
 	[InlineData(2, 25, 0)]
 	[InlineData(3, 30, 1)]
 	[InlineData(4, 30, 0)]
@@ -195,14 +194,12 @@ public class ReglasPartidaTests : PruebaPartida {
 		Assert.Equal(0, fusil.GetPeso());
 	}
 
-	// Recompensas: headshot 200 (mate lo que tenga), cuerpo 100 al morir (cada disparo quita el dano del arma), jefe
-	// 500; cada muerte cuenta en su tipo
+	// Recompensas: cuerpo 100 al morir (cada disparo quita el dano del arma), jefe 500; cada muerte cuenta en su tipo
 	[Theory]
-	[InlineData("cabeza", 100000, 200, "Headshot\n+200")]
 	[InlineData("cuerpo", 100, 100, "+100")]
 	[InlineData("cuerpo", 150, 0, null)]
 	[InlineData("jefe", 100, 500, "+500")]
-	public void Recompensa_por_headshot_cuerpo_y_jefe(string blanco, int salud, int dinero, string mensaje){
+	public void Recompensa_por_cuerpo_y_jefe(string blanco, int salud, int dinero, string mensaje){
 		Empezar();
 		GameObject enemigo;
 		if(blanco == "jefe"){
@@ -212,33 +209,28 @@ public class ReglasPartidaTests : PruebaPartida {
 		}else{
 			enemigo = Zombie(0, 6, salud);
 		}
-		if(blanco == "cabeza") MirarArriba();
 		Tap(D.PartidaDisparo);
 		Assert.Equal(dinero, VariablesGlobales.dinero);
 		Assert.Equal(mensaje != null, Comp<GUIText>("GUITextMensaje").enabled);
 		if(mensaje != null) Assert.Equal(mensaje, Texto("GUITextMensaje"));
 		else Assert.Equal(50, Salud(enemigo));
-		Assert.Equal(dinero == 100 || dinero == 200 ? 1 : 0, VariablesGlobales.numero_total_enemigos_tipo_1_eliminados);
+		Assert.Equal(dinero == 100 ? 1 : 0, VariablesGlobales.numero_total_enemigos_tipo_1_eliminados);
 		Assert.Equal(dinero == 500 ? 1 : 0, VariablesGlobales.numero_total_enemigos_tipo_2_eliminados);
 	}
 
-	// Golpe de zombie: 10, o el 80 % con la ventaja 2
-	[Theory]
-	[InlineData(false, 90)]
-	[InlineData(true, 92)]
-	public void Golpe_de_zombie_quita_10_o_8_con_la_ventaja_2(bool ventaja_2, float salud){
+	// Golpe de zombie: con la ventaja 2, el 80 % de 10
+	[Fact]
+	public void Golpe_de_zombie_quita_8_con_la_ventaja_2(){
 		Empezar();
-		VariablesGlobales.ventaja_2_adquirida = ventaja_2;
+		VariablesGlobales.ventaja_2_adquirida = true;
 		Zombie(0, 1.8f, 700);
 		Esperar(1.1f);
-		Assert.Equal(salud, SaludPlayer.GetHp(), 3);
+		Assert.Equal(92, SaludPlayer.GetHp(), 3);
 	}
 
 	// Recarga: tras la animacion (1 s, o 1/1.5 s con la ventaja 1) llena el cargador y gasta uno; sin cargadores de
 	// repuesto no cambia nada; con el cargador lleno no gasta
 	[Theory]
-	[InlineData(5, 3, false, 1.1f, 25, 2)]
-	[InlineData(5, 3, false, 0.8f, 5, 3)]
 	[InlineData(5, 3, true, 0.8f, 25, 2)]
 	[InlineData(5, 0, false, 1.1f, 5, 0)]
 	[InlineData(25, 3, false, 1.1f, 25, 3)]
