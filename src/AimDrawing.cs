@@ -90,14 +90,14 @@ public class AimDrawing : MonoBehaviour {
     		{
     			for (int i = 0; i < IgnoreLayers.Length; i++) 
     			{  
-    				// IgnoreLayers and DetectLayers are matched against the hit object's tag. This
-    				// early return skips SituarMira for the frame.
+    				// IgnoreLayers and DetectLayers are matched against the hit object's tag.
     				if (rayhit.transform.tag==IgnoreLayers[i]) 
     				{
     					Rect minInset = guiTexture.pixelInset;
     					minInset.width = MinTextureSize;
     					minInset.height = MinTextureSize;
     					guiTexture.pixelInset = minInset;
+    					SituarMira();
     					return;
     				}} 
     			float dist = Vector3.Distance(Camera.main.transform.position, rayhit.point); // get Distance to the rayhit

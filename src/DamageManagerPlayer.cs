@@ -100,6 +100,11 @@ public class DamageManagerPlayer : MonoBehaviour
 
 	public virtual void ApplyDamage(float damage)
 	{
+		// A dead player takes no more hits, so Dead and its effects run only once.
+		if (muerto)
+		{
+			return;
+		}
 		script_gui_damage.ShowGUIDamage();
 		sound_impact.PlayOneShot(sound_impact.clip);
 		// Every hit pushes regeneration back to retardo_restaurar_salud (4 s) after the latest
@@ -138,11 +143,14 @@ public class DamageManagerPlayer : MonoBehaviour
 
 	public virtual void RestaurarSaludPlayer()
 	{
-		// Heals 300 hp per second once the delay has passed. The last step can overshoot
-		// hp_original, since no clamp is applied.
+		// Heals 300 hp per second once the delay has passed, up to hp_original.
 		if (!(hp >= hp_original) && !(tiempo_restaurar_salud >= Time.time))
 		{
 			hp += 300f * Time.deltaTime;
+			if (hp > hp_original)
+			{
+				hp = hp_original;
+			}
 		}
 	}
 

@@ -143,10 +143,8 @@ public class DisparoSelectivo : MonoBehaviour {
 				
 				// Claymore:
 				if(boton_claymores.HitTest(Input.GetTouch(i).position) && !recargando && !lanzando_granada && !colocando_claymore && !usando_cuchillo){
-					// This return leaves Update entirely, so any touches after this one are
-					// skipped for this frame, including the fire touch.
-					if(municion_claymores == 0) return;
-					StartCoroutine(ColocarClaymore());
+					// With no mines left the touch does nothing.
+					if(municion_claymores > 0) StartCoroutine(ColocarClaymore());
 				}
 				
 				// Cuchillo:
@@ -179,7 +177,7 @@ public class DisparoSelectivo : MonoBehaviour {
 							disparo_activo = true;
 						}
 					}
-				}else if(touch.phase == TouchPhase.Ended){
+				}else if(touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled){
 					if(id_touch_disparo == touch.fingerId){
 						disparo_activo = false;
 						id_touch_disparo = -1;
@@ -257,8 +255,8 @@ public class DisparoSelectivo : MonoBehaviour {
 						GuardarTorreta(torreta_seleccionada);
 						podemos_guardar_torreta = false;
 					}else{
-						// Like the mine check, this return ends Update for the frame, which is
-						// harmless here because the touch loop has already run.
+						// This return ends Update for the frame, which is harmless here because the
+						// touch loop has already run.
 						if(municion_torretas == 0) return;
 						ColocarTorreta();
 					}
@@ -350,9 +348,8 @@ public class DisparoSelectivo : MonoBehaviour {
 			script_gun_status.GetModeloArma().animation["acuchillar"].speed = 1;
 			script_gun_status.GetModeloArma().animation.Play("acuchillar");
 		}
-		// The wait reads the animation length with no null check on the model, unlike the play
-		// call above.
-		yield return new WaitForSeconds(script_gun_status.GetModeloArma().animation["acuchillar"].length);
+		// With no model there is no animation to wait for.
+		yield return new WaitForSeconds(modelo_arma != null ? modelo_arma.animation["acuchillar"].length : 0);
 		CambiarArma(numero_arma_primaria_activa);
 		usando_cuchillo = false;
 	}
@@ -369,7 +366,7 @@ public class DisparoSelectivo : MonoBehaviour {
 			script_gun_status.GetModeloArma().animation["colocar_claymore"].speed = 1;
 			script_gun_status.GetModeloArma().animation.Play("colocar_claymore");
 		}
-		yield return new WaitForSeconds(script_gun_status.GetModeloArma().animation["colocar_claymore"].length);
+		yield return new WaitForSeconds(modelo_arma != null ? modelo_arma.animation["colocar_claymore"].length : 0);
 		// The mine is spawned and its ammo taken only after the place animation ends.
 		script_pool_manager.ActivarClaymore(this.gameObject);
 		sonido_arma.PlayOneShot(array_clips_armas[numero_arma_activa]);
@@ -394,8 +391,8 @@ public class DisparoSelectivo : MonoBehaviour {
 		}
 
 		// The wait is divided by the speed so it matches the faster animation; at speed 1.5 a 3 s
-		// clip waits 2 s.
-		yield return new WaitForSeconds(script_gun_status.GetModeloArma().animation["recargar"].length / script_gun_status.GetModeloArma().animation["recargar"].speed);
+		// clip waits 2 s. With no model there is no animation to wait for.
+		yield return new WaitForSeconds(script_gun_status.GetModeloArma() != null ? script_gun_status.GetModeloArma().animation["recargar"].length / script_gun_status.GetModeloArma().animation["recargar"].speed : 0);
 		
 		// With no spare clips the animation still plays but the bullets stay as they were.
 		if(script_gun_status.GetCargadoresActuales() > 0){

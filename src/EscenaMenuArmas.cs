@@ -97,8 +97,8 @@ public class EscenaMenuArmas : MonoBehaviour
 	
 	public virtual void Awake()
 	{
-		// Writes the default levels over every saved level, so purchases from earlier visits are
-		// discarded each time the scene loads.
+		// Writes the default level of every stat not yet saved; purchases from earlier visits are
+		// kept.
 		this.ResetearArmas();
 		// Hides bar slots past the cap for weapon 0, which is the one shown first.
 		this.DesactivarBarrasSobrantes(0);
@@ -169,7 +169,7 @@ public class EscenaMenuArmas : MonoBehaviour
 			}
 		}
 		// With several flags set, only the first in this order runs in a frame; the others stay
-		// set and run on later frames with no touches.
+		// set and run on later frames with no touches, while the money still pays for them.
 		if (Input.touchCount == 0)
 		{
 			// This flag is never cleared, but CargarEscena's cargando_escena guard keeps repeated
@@ -232,7 +232,7 @@ public class EscenaMenuArmas : MonoBehaviour
 				this.DesactivarBarrasSobrantes(this.contador);
 				this.LetrerosUnlock(this.contador);
 			}
-			else if (this.boton_mejorar_alcance_pulsado == @true)
+			else if (this.boton_mejorar_alcance_pulsado == @true && PlayerPrefs.GetInt("DineroMejorasArmas") >= 5000)
 			{
 				this.boton_mejorar_alcance_pulsado = false;
 				// Costs 5000 per level and raises the stored level by one, starting from the
@@ -241,28 +241,28 @@ public class EscenaMenuArmas : MonoBehaviour
 				PlayerPrefs.SetInt(this.guardado_mejoras_alcance_arma_activa, PlayerPrefs.GetInt(this.guardado_mejoras_alcance_arma_activa, this.array_barritas_por_defecto_alcance[this.contador]) + 1);
 				this.ActualizarModificadorColorBarritas(this.contador);
 			}
-			else if (this.boton_mejorar_retroceso_pulsado == @true)
+			else if (this.boton_mejorar_retroceso_pulsado == @true && PlayerPrefs.GetInt("DineroMejorasArmas") >= 5000)
 			{
 				this.boton_mejorar_retroceso_pulsado = false;
 				PlayerPrefs.SetInt("DineroMejorasArmas", PlayerPrefs.GetInt("DineroMejorasArmas") - 5000);
 				PlayerPrefs.SetInt(this.guardado_mejoras_retroceso_arma_activa, PlayerPrefs.GetInt(this.guardado_mejoras_retroceso_arma_activa, this.array_barritas_por_defecto_retroceso[this.contador]) + 1);
 				this.ActualizarModificadorColorBarritas(this.contador);
 			}
-			else if (this.boton_mejorar_ratio_pulsado == @true)
+			else if (this.boton_mejorar_ratio_pulsado == @true && PlayerPrefs.GetInt("DineroMejorasArmas") >= 5000)
 			{
 				this.boton_mejorar_ratio_pulsado = false;
 				PlayerPrefs.SetInt("DineroMejorasArmas", PlayerPrefs.GetInt("DineroMejorasArmas") - 5000);
 				PlayerPrefs.SetInt(this.guardado_mejoras_ratio_arma_activa, PlayerPrefs.GetInt(this.guardado_mejoras_ratio_arma_activa, this.array_barritas_por_defecto_ratio[this.contador]) + 1);
 				this.ActualizarModificadorColorBarritas(this.contador);
 			}
-			else if (this.boton_mejorar_damage_pulsado == @true)
+			else if (this.boton_mejorar_damage_pulsado == @true && PlayerPrefs.GetInt("DineroMejorasArmas") >= 5000)
 			{
 				this.boton_mejorar_damage_pulsado = false;
 				PlayerPrefs.SetInt("DineroMejorasArmas", PlayerPrefs.GetInt("DineroMejorasArmas") - 5000);
 				PlayerPrefs.SetInt(this.guardado_mejoras_damage_arma_activa, PlayerPrefs.GetInt(this.guardado_mejoras_damage_arma_activa, this.array_barritas_por_defecto_damage[this.contador]) + 1);
 				this.ActualizarModificadorColorBarritas(this.contador);
 			}
-			else if (this.boton_mejorar_cargadores_pulsado == @true)
+			else if (this.boton_mejorar_cargadores_pulsado == @true && PlayerPrefs.GetInt("DineroMejorasArmas") >= 5000)
 			{
 				this.boton_mejorar_cargadores_pulsado = false;
 				PlayerPrefs.SetInt("DineroMejorasArmas", PlayerPrefs.GetInt("DineroMejorasArmas") - 5000);
@@ -270,7 +270,7 @@ public class EscenaMenuArmas : MonoBehaviour
 				Debug.Log(PlayerPrefs.GetInt(this.guardado_mejoras_manejo_arma_activa));
 				this.ActualizarModificadorColorBarritas(this.contador);
 			}
-			else if (this.boton_mejorar_manejo_pulsado == @true)
+			else if (this.boton_mejorar_manejo_pulsado == @true && PlayerPrefs.GetInt("DineroMejorasArmas") >= 5000)
 			{
 				this.boton_mejorar_manejo_pulsado = false;
 				PlayerPrefs.SetInt("DineroMejorasArmas", PlayerPrefs.GetInt("DineroMejorasArmas") - 5000);
@@ -606,20 +606,20 @@ public class EscenaMenuArmas : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Writes the defaults for every weapon. Each default table must have at least as many entries
-	/// as there are models.
+	/// Writes the defaults for every weapon, keeping the levels already saved. Each default table
+	/// must have at least as many entries as there are models.
 	/// </summary>
 	public virtual void ResetearArmas()
 	{
 		int i;
 		for (i = 0; i < this.array_modelos_armas.Length; i++)
 		{
-			PlayerPrefs.SetInt(RuntimeServices.op_Addition("NumeroBarrasMejorasAlcance", i.ToString()), this.array_barritas_por_defecto_alcance[i]);
-			PlayerPrefs.SetInt(RuntimeServices.op_Addition("NumeroBarrasMejorasRetroceso", i.ToString()), this.array_barritas_por_defecto_retroceso[i]);
-			PlayerPrefs.SetInt(RuntimeServices.op_Addition("NumeroBarrasMejorasRatio", i.ToString()), this.array_barritas_por_defecto_ratio[i]);
-			PlayerPrefs.SetInt(RuntimeServices.op_Addition("NumeroBarrasMejorasDamage", i.ToString()), this.array_barritas_por_defecto_damage[i]);
-			PlayerPrefs.SetInt(RuntimeServices.op_Addition("NumeroBarrasMejorasCargadores", i.ToString()), this.array_barritas_por_defecto_cargadores[i]);
-			PlayerPrefs.SetInt(RuntimeServices.op_Addition("NumeroBarrasMejorasManejo", i.ToString()), this.array_barritas_por_defecto_manejo[i]);
+			PlayerPrefs.SetInt(RuntimeServices.op_Addition("NumeroBarrasMejorasAlcance", i.ToString()), PlayerPrefs.GetInt(RuntimeServices.op_Addition("NumeroBarrasMejorasAlcance", i.ToString()), this.array_barritas_por_defecto_alcance[i]));
+			PlayerPrefs.SetInt(RuntimeServices.op_Addition("NumeroBarrasMejorasRetroceso", i.ToString()), PlayerPrefs.GetInt(RuntimeServices.op_Addition("NumeroBarrasMejorasRetroceso", i.ToString()), this.array_barritas_por_defecto_retroceso[i]));
+			PlayerPrefs.SetInt(RuntimeServices.op_Addition("NumeroBarrasMejorasRatio", i.ToString()), PlayerPrefs.GetInt(RuntimeServices.op_Addition("NumeroBarrasMejorasRatio", i.ToString()), this.array_barritas_por_defecto_ratio[i]));
+			PlayerPrefs.SetInt(RuntimeServices.op_Addition("NumeroBarrasMejorasDamage", i.ToString()), PlayerPrefs.GetInt(RuntimeServices.op_Addition("NumeroBarrasMejorasDamage", i.ToString()), this.array_barritas_por_defecto_damage[i]));
+			PlayerPrefs.SetInt(RuntimeServices.op_Addition("NumeroBarrasMejorasCargadores", i.ToString()), PlayerPrefs.GetInt(RuntimeServices.op_Addition("NumeroBarrasMejorasCargadores", i.ToString()), this.array_barritas_por_defecto_cargadores[i]));
+			PlayerPrefs.SetInt(RuntimeServices.op_Addition("NumeroBarrasMejorasManejo", i.ToString()), PlayerPrefs.GetInt(RuntimeServices.op_Addition("NumeroBarrasMejorasManejo", i.ToString()), this.array_barritas_por_defecto_manejo[i]));
 		}
 	}
 	

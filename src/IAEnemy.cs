@@ -154,9 +154,8 @@ public class IAEnemy : MonoBehaviour
 				{
 					if (perseguir)
 					{
-						// This adds deltaTime/3 per frame and is compared with 3, so the chase
-						// actually gives up after about 9 seconds, not 3.
-						tiempo_persecucion += Time.deltaTime / tiempo_maximo_persecucion;
+						// The chase gives up after tiempo_maximo_persecucion seconds (3).
+						tiempo_persecucion += Time.deltaTime;
 						if (canSeeTarget(player.transform))
 						{
 							tiempo_persecucion = 0;
@@ -401,8 +400,12 @@ public class IAEnemy : MonoBehaviour
 			controller.center = centro;
 		}
 		animacion_cuerpo_a_cuerpo_terminada = true;
-		// Speed returns to the attack speed whatever state the enemy was in when the swing began.
-		speed = velocidad_ataque;
+		// Speed returns to the attack speed only while still attacking; a state changed during the
+		// swing keeps its own speed.
+		if (atacar)
+		{
+			speed = velocidad_ataque;
+		}
 	}
 
 	public virtual bool canSeeTarget(Transform target)

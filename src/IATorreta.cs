@@ -13,6 +13,7 @@ public class IATorreta : MonoBehaviour
 	public float ratio_fire;
 	private bool activar_fire_automatico;
 	private bool desactivando_fuego_automatico;
+	private int numero_desactivaciones;
 	public int damage_weapon;
 	private PoolManager script_pool_manager;
 	private GameObject objetivo;
@@ -59,11 +60,16 @@ public class IATorreta : MonoBehaviour
 
 	public virtual IEnumerator DesactivarFuegoAutomatico()
 	{
+		int numero_desactivacion = ++numero_desactivaciones;
 		desactivando_fuego_automatico = true;
 		yield return new WaitForSeconds((float)4);
+		// Several of these coroutines can overlap; only the one started by the latest sighting
+		// stops fire.
+		if (numero_desactivacion != numero_desactivaciones)
+		{
+			yield break;
+		}
 		activar_fire_automatico = false;
-		// Several of these coroutines can overlap; the earliest to finish stops fire even if a
-		// newer sighting started a later one.
 		desactivando_fuego_automatico = false;
 		objetivo = null;
 	}

@@ -66,9 +66,8 @@ public class JoystickTactil : MonoBehaviour {
 				}
 	        }
 			//Cuando el dedo levanta realizamos el reset del touchjoystic y el vector dirección para evitar que el player siga moviendose
-			else if (touch.phase == TouchPhase.Ended) {
-				// Only the finger that owns the joystick clears it. A cancelled touch is cleared
-				// only by the reset below, once no touches remain.
+			else if (touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled) {
+				// Only the finger that owns the joystick clears it, whether it lifts or is cancelled.
 				if(id_touch_joystick == touch.fingerId){
 	          	id_touch_joystick = -1;
 	          	vector_direccion = new Vector2(0,0);
@@ -81,10 +80,8 @@ public class JoystickTactil : MonoBehaviour {
 	
 	//Función que calcula la posición del centro del joystick en pixeles de la pantalla
 	public void ConfiguracionInicialJoystick(){
-	//encontramos el centro x e y sumando a la posición del pixelInset la mitad de su ancho
+	//encontramos el centro x e y sumando a la posición del pixelInset la mitad de su ancho y de su alto
 		centro_joystick.x = guiTexture.pixelInset.x + guiTexture.pixelInset.width / 2;
-		// Half the width is used for y as well, so the centre is right only when the inset is
-		// square.
-		centro_joystick.y = guiTexture.pixelInset.y + guiTexture.pixelInset.width / 2;
+		centro_joystick.y = guiTexture.pixelInset.y + guiTexture.pixelInset.height / 2;
 	}
 }

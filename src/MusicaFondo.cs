@@ -22,10 +22,13 @@ public class MusicaFondo : MonoBehaviour
         {
             UnityEngine.Object.Destroy(gameObject);
         }
-        // Reuses an existing AudioSource rather than adding a second one.
+        // Reuses an existing AudioSource rather than adding a second one; a new one is given the
+        // clip and started here.
         if(!(AudioSource)GetComponent(typeof(AudioSource)))
         {
             sound_source = (AudioSource)gameObject.AddComponent(typeof(AudioSource));
+            sound_source.clip = sound_clip;
+            sound_source.Play();
         }
         else
         {

@@ -100,18 +100,18 @@ public class SeleccionarEquipo : MonoBehaviour
                 {
                     // Grenades cost 2000 and can only be bought while the player holds fewer than
                     // 4.
-                    if(boton_granadas_menu.HitTest(input_position) && boton_granadas_menu.gameObject.activeInHierarchy == true && VariablesGlobales.dinero >= 2000 && script_disparo_selectivo.GetMunicionGranadas() < 4)
+                    if(boton_granadas_menu.HitTest(input_position) && boton_granadas_menu.gameObject.activeInHierarchy == true && VariablesGlobales.dinero >= 2000 && script_disparo_selectivo.GetMunicionGranadas() < 4 && boton_granadas_menu_pulsado == false)
                     {
                         boton_granadas_menu_pulsado =  true;
                         // Money is taken here, at touch start. The refill itself happens later,
-                        // when every finger has lifted.
+                        // when every finger has lifted; until then the button cannot be bought again.
                         VariablesGlobales.dinero -= 2000;
                     }
                     else
                     {
                         // Claymores cost 2000 and can only be bought while the player holds fewer
                         // than 10.
-                        if(boton_claymores_menu.HitTest(input_position) && boton_claymores_menu.gameObject.activeInHierarchy == true && VariablesGlobales.dinero >= 2000 && script_disparo_selectivo.GetMunicionClaymores() < 10)
+                        if(boton_claymores_menu.HitTest(input_position) && boton_claymores_menu.gameObject.activeInHierarchy == true && VariablesGlobales.dinero >= 2000 && script_disparo_selectivo.GetMunicionClaymores() < 10 && boton_claymores_menu_pulsado == false)
                         {
                             boton_claymores_menu_pulsado =  true;
                             VariablesGlobales.dinero -= 2000;
@@ -120,7 +120,7 @@ public class SeleccionarEquipo : MonoBehaviour
                         {
                             // Turrets cost 5000, limited to 2 bought in total, counted by
                             // GetTorretasCompradas and not by turrets still held.
-                            if(boton_torretas_menu.HitTest(input_position) && boton_torretas_menu.gameObject.activeInHierarchy == true && VariablesGlobales.dinero >= 5000 && script_disparo_selectivo.GetTorretasCompradas() < 2)
+                            if(boton_torretas_menu.HitTest(input_position) && boton_torretas_menu.gameObject.activeInHierarchy == true && VariablesGlobales.dinero >= 5000 && script_disparo_selectivo.GetTorretasCompradas() < 2 && boton_torretas_menu_pulsado == false)
                             {
                                 boton_torretas_menu_pulsado =  true;
                                 VariablesGlobales.dinero -= 5000;
@@ -170,7 +170,7 @@ public class SeleccionarEquipo : MonoBehaviour
                                                     // arrows are skipped because they are inactive.
                                                     for(botones_armas_menu = 0; botones_armas_menu < array_botones_armas_menu.Length; botones_armas_menu++)
                                                     {
-                                                        if(array_botones_armas_menu[botones_armas_menu].HitTest(input_position) && array_botones_armas_menu[botones_armas_menu].gameObject.activeInHierarchy == true && array_armas_disponibles[botones_armas_menu] == verdadero && VariablesGlobales.dinero >= 5000)
+                                                        if(array_botones_armas_menu[botones_armas_menu].HitTest(input_position) && array_botones_armas_menu[botones_armas_menu].gameObject.activeInHierarchy == true && array_armas_disponibles[botones_armas_menu] == verdadero && VariablesGlobales.dinero >= 5000 && array_botones_armas_menu_pulsado[botones_armas_menu] == false)
                                                         {
                                                             VariablesGlobales.dinero -= 5000;
                                                             array_botones_armas_menu_pulsado[botones_armas_menu] =  true;

@@ -34,8 +34,7 @@ public class TouchLook : MonoBehaviour
 	//Uso de DPI como referencia para ajustar la sensibilidad automaticamente
 	private int dpi_standard = 132;//DPI de referencia
 	/// <summary>
-	/// Screen.dpi is 0 when the device cannot report it, which makes this factor infinite. The NaN
-	/// and infinity checks in Update then hold the last valid rotation.
+	/// Screen.dpi is 0 when the device cannot report it; the reference factor 1 is used then.
 	/// </summary>
 	private float factor_movimiento;
 	
@@ -44,7 +43,7 @@ public class TouchLook : MonoBehaviour
 		//Cargamos el guitexture que determina la zona tactil para controlar la camara
 		zona_tactil_giro = (GUITexture)GameObject.Find("ControlCamara").GetComponent(typeof(GUITexture));
 		//Calculamos el factor de movimiento en base al DPI de pantalla usado como referencia
-		factor_movimiento = dpi_standard / Screen.dpi;
+		factor_movimiento = Screen.dpi > 0 ? dpi_standard / Screen.dpi : 1;
 		// Rounded to one decimal: 264 dpi gives 0.5, and 326 dpi gives 0.40 rounded to 0.4.
 		factor_movimiento = (float)System.Math.Round(factor_movimiento, 1);
 		

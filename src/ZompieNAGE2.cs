@@ -101,7 +101,7 @@ public class ZN_ZombieBasicBehavior : MonoBehaviour {
     	public BoxCollider myBoxCollider;
     	public GameObject blood;
     	public int HP = 3;
-    	public int HPCD;
+    	public float HPCD;
     	public GameObject Zombie;
     	public GameObject[] createThis;
     	// Use this for initialization
@@ -123,7 +123,7 @@ public class ZN_ZombieBasicBehavior : MonoBehaviour {
     	
     	// Update is called once per frame
     	public virtual new void Update () {
-    		if (HPCD >0) HPCD = (int)(HPCD - Time.deltaTime);
+    		if (HPCD >0) HPCD = HPCD - Time.deltaTime;
     		
     		
     		stateChangerCD -= Time.deltaTime;
@@ -297,7 +297,7 @@ public class ZN_ZombieBasicBehavior : MonoBehaviour {
     				stateChangerCD = (float)0.7f ;//graphilta!
     				// Gives 8 or 9, a random hit reaction.
     				zombieState = (int)(7 + Mathf.Ceil (Random.value * 2));
-    				HPCD = (int)experLookCD;
+    				HPCD = experLookCD;
     				HP--;
     				
     			}

@@ -202,7 +202,7 @@ namespace UnityEngine
 
 	public enum AudioRolloffMode { Logarithmic, Linear, Custom }
 
-	// Sound is not played here: each PlayOneShot is recorded in Anfitrion.Sonidos by clip name.
+	// Sound is not played here: each Play and PlayOneShot is recorded in Anfitrion.Sonidos by clip name.
 	public class AudioSource : Behaviour
 	{
 		public AudioClip clip { get; set; }
@@ -212,6 +212,8 @@ namespace UnityEngine
 		public bool playOnAwake { get; set; } = true;
 		public bool mute { get; set; }
 		public AudioRolloffMode rolloffMode { get; set; }
+
+		public void Play() { PlayOneShot(clip, 1); }
 
 		public void PlayOneShot(AudioClip clip) { PlayOneShot(clip, 1); }
 

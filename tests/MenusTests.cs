@@ -31,6 +31,14 @@ public class MenusTests : Prueba {
 			Frame();
 			GameObject musica = GameObject.FindGameObjectWithTag("ObjetoMusicaFondo");
 			Assert.True(musica != null && musica.audio.enabled && !musica.audio.mute);
+
+			// Una musica puesta sin AudioSource propio se hace uno con su clip y suena
+			GameObject prefab = Anfitrion.CrearPrefab("OtraMusica");
+			AudioClip clip = new AudioClip { name = "otra_musica" };
+			((MusicaFondo)prefab.AddComponent(typeof(MusicaFondo))).sound_clip = clip;
+			GameObject otra = (GameObject)Object.Instantiate(prefab);
+			Assert.Same(clip, otra.audio.clip);
+			Assert.Equal(1, Veces("otra_musica"));
 		} finally {
 			CultureInfo.CurrentUICulture = cultura;
 		}
@@ -91,6 +99,11 @@ public class MenusTests : Prueba {
 		Assert.Equal("Menu_Seleccion_Escena", Anfitrion.EscenaActual);
 		Cargar("Escena_0");
 		Assert.Equal(5, Comp<GunStatus>("Fusil").GetPeso());
+
+		// Al volver al menu de armas el nivel comprado sigue ahi
+		Cargar("Menu_Armas");
+		Assert.Equal(5, PlayerPrefs.GetInt("NumeroBarrasMejorasManejo0"));
+		Assert.Equal(Color.white, Comp<GUITexture>("BarraManejo_4").color);
 	}
 
 	public static Rect BotonMejorar(int fila){

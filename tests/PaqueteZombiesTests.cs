@@ -51,7 +51,8 @@ public class PaqueteZombiesTests : Prueba {
 	}
 
 	// 26. ZN_ZombieBasicBehavior: saca un modelo al azar como hijo y anda 3 s; cada explosion echa sangre y le quita
-	// vida, y la tercera lo mata (collider a cero y destruido); una barrera le hace atacar
+	// vida salvo en los 0.7 s tras la anterior, y la tercera lo mata (collider a cero y destruido); una barrera le
+	// hace atacar
 	[Fact]
 	public void ZN_ZombieBasicBehavior_anda_sangra_con_explosiones_muere_a_la_tercera_y_ataca_barreras(){
 		ZN_ZombieBasicBehavior zombie = null;
@@ -79,14 +80,23 @@ public class PaqueteZombiesTests : Prueba {
 		Assert.Equal(1 + 1f / 30, zombie.transform.position.z, 2);
 		Assert.True(modelo.GetComponent<Animation>().IsPlaying("walk"));
 
-		for(int golpe = 1; golpe <= 3; golpe++){
+		Action explotar = delegate {
 			explosion.transform.position = zombie.transform.position;
 			Frame();
 			explosion.transform.position = new Vector3(0, 0, 50);
 			Frame();
-			Assert.Equal(golpe, Llamados("Sangre(Clone)").Length);
-			Assert.Equal(golpe < 3 ? 3 - golpe : 1, zombie.HP);
-		}
+		};
+		explotar();
+		Assert.Equal(2, zombie.HP);
+		explotar();
+		Assert.Equal(2, Llamados("Sangre(Clone)").Length);
+		Assert.Equal(2, zombie.HP);
+		Esperar(0.7f);
+		explotar();
+		Assert.Equal(1, zombie.HP);
+		explotar();
+		Assert.Equal(4, Llamados("Sangre(Clone)").Length);
+		Assert.Equal(1, zombie.HP);
 		Assert.Equal(7, zombie.zombieState);
 		Frame();
 		Assert.Equal(Vector3.zero, zombie.myBoxCollider.size);

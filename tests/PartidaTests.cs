@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -96,6 +97,15 @@ public class PartidaTests : PruebaPartida {
 		Esperar(0.3f);
 		Assert.Equal(25, Arma("Fusil").GetBalasActualesEnCargador());
 		Assert.Equal(19, Arma("Fusil").GetCargadoresActuales());
+
+		// Un arma sin modelo no tiene animacion que esperar: recarga enseguida y puede volver a recargar
+		Arma("Fusil").modelo_arma = null;
+		Arma("Fusil").SetBalasActualesEnCargador(5);
+		Tap(D.PartidaRecargar);
+		Assert.Equal(25, Arma("Fusil").GetBalasActualesEnCargador());
+		Arma("Fusil").SetBalasActualesEnCargador(5);
+		Tap(D.PartidaRecargar);
+		Assert.Equal(17, Arma("Fusil").GetCargadoresActuales());
 	}
 
 	// 12. Muerte y recompensa: un headshot mata y paga 200, el muerto ya no recibe disparos, vuelve al pool y sale otro
@@ -164,6 +174,12 @@ public class PartidaTests : PruebaPartida {
 		Assert.False(mina.activeSelf);
 		Assert.Equal(1, VariablesGlobales.numero_total_enemigos_tipo_1_eliminados);
 		Assert.Equal(100, VariablesGlobales.dinero);
+
+		// Una mina sin modelo se pone sin animacion que esperar, y se vuelve al arma
+		Arma("Claymore").modelo_arma = null;
+		Tap(D.PartidaClaymores);
+		Assert.Equal(4, Disparo.GetMunicionClaymores());
+		Assert.Equal(0, Disparo.GetNumeroArmaActiva());
 	}
 
 	// 15. Cuchillo: saca el cuchillo el tiempo de su animacion, dana al zombie de delante y vuelve al arma
@@ -180,6 +196,11 @@ public class PartidaTests : PruebaPartida {
 		Assert.Equal(100, VariablesGlobales.dinero);
 		Assert.Equal(0, Disparo.GetNumeroArmaActiva());
 		Assert.True(Obj("Fusil").activeSelf);
+
+		// Un cuchillo sin modelo no tiene animacion que esperar: vuelve enseguida al fusil
+		Arma("Cuchillo").modelo_arma = null;
+		Tap(D.PartidaCuchillo);
+		Assert.Equal(0, Disparo.GetNumeroArmaActiva());
 	}
 
 	// 16. Torretas: se pone delante, dispara sola al zombie en su linea, su barra de duracion baja, y se recoge
@@ -204,6 +225,19 @@ public class PartidaTests : PruebaPartida {
 		Assert.False(torreta.activeSelf);
 		Assert.Equal(1, Disparo.GetMunicionTorretas());
 		Assert.False(Obj("HUDRecogerTorreta").activeSelf);
+
+		// Puesta otra vez: con el zombie 3 s en su linea de tiro y luego fuera, sigue disparando unos 4 s mas
+		Tap(D.PartidaTorreta);
+		Colocar(zombie, 10, 0);
+		Esperar(3);
+		Colocar(zombie, -10, 10);
+		int disparos = Veces("disparo_torreta");
+		Esperar(3.5f);
+		Assert.True(Veces("disparo_torreta") >= disparos + 20);
+		Esperar(1);
+		disparos = Veces("disparo_torreta");
+		Esperar(1);
+		Assert.Equal(disparos, Veces("disparo_torreta"));
 	}
 
 	// 17. Tienda: andar hasta el paquete la abre; mientras, los toques compran y no disparan; al salir se cierra
@@ -219,6 +253,23 @@ public class PartidaTests : PruebaPartida {
 		Assert.Equal(10, Disparo.GetMunicionClaymores());
 		Tap(D.PartidaDisparo);
 		Assert.Equal(25, Arma("Fusil").GetBalasActualesEnCargador());
+
+		// Un segundo dedo en las granadas o en la torreta antes de levantar el primero no cobra otra vez
+		Disparo.SetMunicionGranadas(2);
+		VariablesGlobales.dinero = 14000;
+		Func<int, Rect, TouchPhase, Touch> dedo = (id, r, fase) => new Touch { fingerId = id, position = r.center, phase = fase };
+		Anfitrion.EstablecerToques(dedo(0, D.EquipoGranadas, TouchPhase.Began), dedo(1, D.EquipoTorretas, TouchPhase.Began));
+		Anfitrion.EjecutarFrame();
+		Anfitrion.EstablecerToques(dedo(0, D.EquipoGranadas, TouchPhase.Stationary), dedo(1, D.EquipoTorretas, TouchPhase.Stationary),
+			dedo(2, D.EquipoGranadas, TouchPhase.Began), dedo(3, D.EquipoTorretas, TouchPhase.Began));
+		Anfitrion.EjecutarFrame();
+		Anfitrion.EstablecerToques(dedo(0, D.EquipoGranadas, TouchPhase.Ended), dedo(1, D.EquipoTorretas, TouchPhase.Ended),
+			dedo(2, D.EquipoGranadas, TouchPhase.Ended), dedo(3, D.EquipoTorretas, TouchPhase.Ended));
+		Anfitrion.EjecutarFrame();
+		Esperar(0.1f);
+		Assert.Equal(7000, VariablesGlobales.dinero);
+		Assert.Equal(4, Disparo.GetMunicionGranadas());
+		Assert.Equal(1, Disparo.GetMunicionTorretas());
 
 		Hold(160, 90, 0.7f);
 		Assert.False(Obj("MenuEquipo").activeSelf);
@@ -257,6 +308,12 @@ public class PartidaTests : PruebaPartida {
 		Swipe(900, 260, 900, 560, 0.5f);
 		Assert.Equal(315, Camera.main.transform.localEulerAngles.x, 1);
 		Assert.Equal(45, Player.transform.eulerAngles.y, 1);
+
+		// Una pantalla que no da sus dpi (0) gira con el factor de referencia 1
+		Anfitrion.EstablecerPantalla(1280, 720, 0);
+		Empezar();
+		Swipe(700, 400, 925, 400, 0.5f);
+		Assert.Equal(45, Player.transform.eulerAngles.y, 1);
 	}
 
 	// 20. Dano al player: un golpe baja la salud, la barra y enciende el flash rojo; a los 4 s se cura; sin salud
@@ -291,10 +348,14 @@ public class PartidaTests : PruebaPartida {
 		Assert.False(Player.GetComponent<ControlPlayer>().enabled);
 		Assert.False(Obj("Weapons").activeSelf);
 		Assert.Equal("GAME OVER", Texto("GUITextMensaje"));
+		int golpes = Veces("impacto_player");
 		float altura = Camera.main.transform.position.y;
 		Esperar(0.5f);
 		Assert.True(Camera.main.transform.position.y < altura);
-		Esperar(2.5f);
+		Esperar(2.4f);
+		// Muerto, los golpes del zombie ya no le llegan
+		Assert.Equal(golpes, Veces("impacto_player"));
+		Esperar(0.1f);
 		Assert.Equal("Escena_Resultado_Partida", Anfitrion.EscenaActual);
 	}
 
