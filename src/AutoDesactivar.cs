@@ -10,7 +10,7 @@ public class AutoDesactivar : UnityEngine.MonoBehaviour {
     
     // Desactiva el objeto, cuando comienza el juego
     public virtual void Start() {
-        ((UnityEngine.Component)(this)).gameObject.SetActive(false);
+        this.gameObject.SetActive(false);
     }
     
     public virtual void Main() {

@@ -8,7 +8,7 @@ public class AutoDestruir : UnityEngine.MonoBehaviour {
     // Destruye este objeto, pasado cierto tiempo
     public virtual void Start() {
         // The object is destroyed after tiempo seconds; zero destroys it at the end of the frame.
-        UnityEngine.Object.Destroy(((UnityEngine.Component)(this)).gameObject, this.tiempo);
+        UnityEngine.Object.Destroy(this.gameObject, this.tiempo);
     }
     
     public virtual void Main() {

@@ -11,15 +11,15 @@ public class AutoRotacion : UnityEngine.MonoBehaviour {
     // Rotara en el eje
     public virtual void Update() {
         if (this.rotar_eje_x) {
-            ((UnityEngine.Component)(this)).transform.Rotate(((UnityEngine.Vector3.right * this.velocidad_rotacion) 
+            this.transform.Rotate(((UnityEngine.Vector3.right * this.velocidad_rotacion) 
                         * UnityEngine.Time.deltaTime));
         }
         if (this.rotar_eje_y) {
-            ((UnityEngine.Component)(this)).transform.Rotate(((UnityEngine.Vector3.up * this.velocidad_rotacion) 
+            this.transform.Rotate(((UnityEngine.Vector3.up * this.velocidad_rotacion) 
                         * UnityEngine.Time.deltaTime));
         }
         if (this.rotar_eje_z) {
-            ((UnityEngine.Component)(this)).transform.Rotate(((UnityEngine.Vector3.forward * this.velocidad_rotacion) 
+            this.transform.Rotate(((UnityEngine.Vector3.forward * this.velocidad_rotacion) 
                         * UnityEngine.Time.deltaTime));
         }
     }

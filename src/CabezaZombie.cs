@@ -14,7 +14,7 @@ public class CabezaZombie : UnityEngine.MonoBehaviour {
     // en la primera iteración para que el script thirdPersonController pueda cojerlo
     // y selecciona el collider a detectar
     public virtual void OnEnable() {
-        ((UnityEngine.Component)(this)).collider.enabled = true;
+        this.collider.enabled = true;
     }
     
     public virtual void Main() {

@@ -56,7 +56,7 @@ public class DamageManagerIA : MonoBehaviour
 
 	public virtual void Start()
 	{
-		if ((bool)clip_muerte)
+		if (clip_muerte)
 		{
 			sound_muerte = (AudioSource)gameObject.AddComponent(typeof(AudioSource));
 			sound_muerte.rolloffMode = AudioRolloffMode.Linear;
@@ -65,7 +65,7 @@ public class DamageManagerIA : MonoBehaviour
 			sound_muerte.loop = false;
 			sound_muerte.playOnAwake = false;
 		}
-		if ((bool)clip_impact)
+		if (clip_impact)
 		{
 			sound_impact = (AudioSource)gameObject.AddComponent(typeof(AudioSource));
 			sound_impact.rolloffMode = AudioRolloffMode.Linear;
@@ -81,11 +81,11 @@ public class DamageManagerIA : MonoBehaviour
 	/// </summary>
 	public virtual void ApplyDamage(float damage, string zona)
 	{
-		if ((bool)ScriptIAEnemy && ScriptIAEnemy.GetTipoIA() == TipoIA.IA_Modo_0 && gameObject.name != "Enemy_Boss")
+		if (ScriptIAEnemy && ScriptIAEnemy.GetTipoIA() == TipoIA.IA_Modo_0 && gameObject.name != "Enemy_Boss")
 		{
 			StartCoroutine(ScriptIAEnemy.RecibiendoDamage());
 		}
-		hp = (int)((float)hp - damage);
+		hp = (int)(hp - damage);
 		// hp is clamped at 0, and the muriendo flag starts Dead only once even if several hits
 		// land while dying.
 		if (hp <= 0)
@@ -119,7 +119,7 @@ public class DamageManagerIA : MonoBehaviour
 		if (gameObject.name == "Enemy")
 		{
 			((Collider)GetComponent(typeof(Collider))).enabled = false;
-			if ((bool)cabeza_zombie)
+			if (cabeza_zombie)
 			{
 				((Collider)cabeza_zombie.GetComponent(typeof(Collider))).enabled = false;
 			}

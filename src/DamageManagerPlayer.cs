@@ -62,7 +62,7 @@ public class DamageManagerPlayer : MonoBehaviour
 
 	public virtual void Start()
 	{
-		if ((bool)clip_muerte)
+		if (clip_muerte)
 		{
 			sound_muerte = (AudioSource)gameObject.AddComponent(typeof(AudioSource));
 			sound_muerte.rolloffMode = AudioRolloffMode.Linear;
@@ -71,7 +71,7 @@ public class DamageManagerPlayer : MonoBehaviour
 			sound_muerte.loop = false;
 			sound_muerte.playOnAwake = false;
 		}
-		if ((bool)clip_impact)
+		if (clip_impact)
 		{
 			sound_impact = (AudioSource)gameObject.AddComponent(typeof(AudioSource));
 			sound_impact.rolloffMode = AudioRolloffMode.Linear;

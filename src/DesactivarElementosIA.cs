@@ -15,7 +15,7 @@ public class DesactivarElementosIA : UnityEngine.MonoBehaviour {
         // Only the Animation component is switched off; this object stays active and keeps
         // receiving visibility callbacks.
         if ((this.animaciones != null)) {
-            ((UnityEngine.Behaviour)(this.animaciones)).enabled = false;
+            this.animaciones.enabled = false;
         }
     }
     
@@ -25,7 +25,7 @@ public class DesactivarElementosIA : UnityEngine.MonoBehaviour {
     public virtual void OnBecameVisible() {
         this.mesh_ia.SetActive(true);
         if ((this.animaciones != null)) {
-            ((UnityEngine.Behaviour)(this.animaciones)).enabled = true;
+            this.animaciones.enabled = true;
         }
     }
     

@@ -18,7 +18,7 @@ public class DetectorPlayer : UnityEngine.MonoBehaviour {
     // Indica si el player está detectado
     public virtual void OnTriggerEnter(UnityEngine.Collider other) {
         // Any collider tagged "Player" counts, including child colliders on the player.
-        if ((((UnityEngine.Component)(other.collider)).gameObject.tag == "Player")) {
+        if (other.collider.gameObject.tag == "Player") {
             // Tells the player script which turret it can pick up while inside the trigger.
             this.script_disparo_selectivo.ActivarGuardarTorreta(this.Torreta, true);
             this.hud_recoger_torreta.SetActive(true);
@@ -27,7 +27,7 @@ public class DetectorPlayer : UnityEngine.MonoBehaviour {
     
     // Indica si el player está detectado
     public virtual void OnTriggerExit(UnityEngine.Collider other) {
-        if ((((UnityEngine.Component)(other.collider)).gameObject.tag == "Player")) {
+        if (other.collider.gameObject.tag == "Player") {
             // Leaving the trigger withdraws the offer and hides the pick-up prompt.
             this.script_disparo_selectivo.ActivarGuardarTorreta(this.Torreta, false);
             this.hud_recoger_torreta.SetActive(false);

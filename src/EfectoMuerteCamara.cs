@@ -27,9 +27,9 @@ public class EfectoMuerteCamara : UnityEngine.MonoBehaviour {
     public virtual void TrasladarCamara() {
         // Stops adjusting within distancia_minima_punto of the target, and the rotation stops with
         // it even if it has not finished.
-        if (!((UnityEngine.Vector3.Distance(((UnityEngine.Component)(this)).transform.position, this.punto_objetivo_camara.position) <= this.distancia_minima_punto))) {
-            ((UnityEngine.Component)(this)).transform.position = UnityEngine.Vector3.Lerp(((UnityEngine.Component)(this)).transform.position, this.punto_objetivo_camara.position, (this.smooth * UnityEngine.Time.deltaTime));
-            ((UnityEngine.Component)(this)).transform.rotation = UnityEngine.Quaternion.Lerp(((UnityEngine.Component)(this)).transform.rotation, this.punto_objetivo_camara.rotation, (this.smooth * UnityEngine.Time.deltaTime));
+        if (!((UnityEngine.Vector3.Distance(this.transform.position, this.punto_objetivo_camara.position) <= this.distancia_minima_punto))) {
+            this.transform.position = UnityEngine.Vector3.Lerp(this.transform.position, this.punto_objetivo_camara.position, (this.smooth * UnityEngine.Time.deltaTime));
+            this.transform.rotation = UnityEngine.Quaternion.Lerp(this.transform.rotation, this.punto_objetivo_camara.rotation, (this.smooth * UnityEngine.Time.deltaTime));
         }
     }
     

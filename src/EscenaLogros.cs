@@ -42,7 +42,7 @@ public class EscenaLogros : MonoBehaviour
 			{
 				input_position = Input.GetTouch(i).position;
 				// Back is only registered from touches that begin on the button.
-				if (boton_atras.HitTest((Vector3)input_position))
+				if (boton_atras.HitTest(input_position))
 				{
 					boton_atras_pulsado = true;
 				}
@@ -72,8 +72,7 @@ public class EscenaLogros : MonoBehaviour
 		if (!cargando_escena)
 		{
 			cargando_escena = true;
-			AudioClip clip_efecto_boton = (AudioClip)efecto_sonido_boton.clip;
-			efecto_sonido_boton.PlayOneShot(clip_efecto_boton, (float)1);
+			efecto_sonido_boton.PlayOneShot(efecto_sonido_boton.clip, 1);
 			// Waits for the click clip to finish so the level change does not cut the sound off.
 			yield return new WaitForSeconds(efecto_sonido_boton.clip.length);
 			Application.LoadLevel(escena);

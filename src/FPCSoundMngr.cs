@@ -10,10 +10,10 @@ public class FPCSoundMngr : UnityEngine.MonoBehaviour {
     }
     
     public virtual void Awake() {
-        this.controller = ((UnityEngine.CharacterController)(((UnityEngine.Component)(this)).GetComponent(typeof(UnityEngine.CharacterController))));
+        this.controller = ((UnityEngine.CharacterController)(this.GetComponent(typeof(UnityEngine.CharacterController))));
         // Step length in seconds; a higher pitch plays the clip faster, e.g. a 1 s clip at pitch 2
         // gives 0.5 s.
-        this.duracion_sonido = (this.sonido_efecto_andar.clip.length / ((float)(this.sonido_efecto_andar.pitch)));
+        this.duracion_sonido = (this.sonido_efecto_andar.clip.length / this.sonido_efecto_andar.pitch);
     }
     
     public virtual void Start() {

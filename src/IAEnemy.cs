@@ -212,7 +212,7 @@ public class IAEnemy : MonoBehaviour
 		{
 			transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(vector_destino), speed_rotation * Time.deltaTime);
 			// Only yaw is kept so the enemy never tilts toward targets above or below it.
-			transform.eulerAngles = new Vector3(0, transform.eulerAngles.y, (float)0);
+			transform.eulerAngles = new Vector3(0, transform.eulerAngles.y, 0);
 		}
 		Vector3 adelante = transform.TransformDirection(Vector3.forward);
 		if (tipo_ia == TipoIA.IA_Modo_0)
@@ -343,7 +343,7 @@ public class IAEnemy : MonoBehaviour
 			if (vector_destino != (Vector3.zero))
 			{
 				transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(vector_destino), speed_rotation * Time.deltaTime);
-				transform.eulerAngles = new Vector3(0, transform.eulerAngles.y, (float)0);
+				transform.eulerAngles = new Vector3(0, transform.eulerAngles.y, 0);
 			}
 		}
 	}
@@ -378,17 +378,17 @@ public class IAEnemy : MonoBehaviour
 		{
 			// The boss throws a bomb on every attack; melee damage also applies if the player is
 			// within 5 units.
-			script_pool_manager.ActivarBombaZombie((float)UnityEngine.Random.Range(10, 20), punto_disparo_boss);
+			script_pool_manager.ActivarBombaZombie(UnityEngine.Random.Range(10, 20), punto_disparo_boss);
 			if (!(distancia_player >= 5))
 			{
-				script_damage_manager_player.ApplyDamage((float)damage_cuerpo_cuerpo);
+				script_damage_manager_player.ApplyDamage(damage_cuerpo_cuerpo);
 			}
 		}
 		else
 		{
 			if (!(distancia_player >= 2.5f))
 			{
-				script_damage_manager_player.ApplyDamage((float)damage_cuerpo_cuerpo);
+				script_damage_manager_player.ApplyDamage(damage_cuerpo_cuerpo);
 			}
 		}
 		if (tipo_ia == TipoIA.IA_Modo_1)

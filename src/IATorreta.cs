@@ -50,7 +50,7 @@ public class IATorreta : MonoBehaviour
 	public virtual void ActivarFuego()
 	{
 		Vector3 adelante = transform.TransformDirection(Vector3.forward);
-		if (Physics.Raycast(transform.position, adelante, out hit, (float)alcance_torreta) && hit.collider.gameObject.tag == "Enemy")
+		if (Physics.Raycast(transform.position, adelante, out hit, alcance_torreta) && hit.collider.gameObject.tag == "Enemy")
 		{
 			objetivo = hit.collider.gameObject;
 			activar_fire_automatico = true;
@@ -62,7 +62,7 @@ public class IATorreta : MonoBehaviour
 	{
 		int numero_desactivacion = ++numero_desactivaciones;
 		desactivando_fuego_automatico = true;
-		yield return new WaitForSeconds((float)4);
+		yield return new WaitForSeconds(4);
 		// Several of these coroutines can overlap; only the one started by the latest sighting
 		// stops fire.
 		if (numero_desactivacion != numero_desactivaciones)
@@ -78,15 +78,14 @@ public class IATorreta : MonoBehaviour
 	{
 		if (Time.time > next_fire)
 		{
-			AudioClip clip_efecto_disparo_arma = (AudioClip)fire_sound.clip;
-			fire_sound.PlayOneShot(clip_efecto_disparo_arma);
+			fire_sound.PlayOneShot(fire_sound.clip);
 			script_pool_manager.ActivarEfectoHumoArma(punto_disparo);
 			script_pool_manager.ActivarDestelloArma2(punto_disparo, null);
 			// Shots are always fired, but damage only reaches a target still alive; effects play
 			// even with no target.
 			if (objetivo != null && ((DamageManagerIA)objetivo.GetComponent(typeof(DamageManagerIA))).GetHp() > 0)
 			{
-				((DamageManagerIA)objetivo.GetComponent(typeof(DamageManagerIA))).ApplyDamage((float)damage_weapon, "cuerpo");
+				((DamageManagerIA)objetivo.GetComponent(typeof(DamageManagerIA))).ApplyDamage(damage_weapon, "cuerpo");
 			}
 			next_fire = Time.time + ratio_fire;
 		}

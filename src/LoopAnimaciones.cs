@@ -9,7 +9,7 @@ public class LoopAnimaciones : UnityEngine.MonoBehaviour {
     
     // Activa el bucle en las animaciones
     public virtual void Start() {
-        ((UnityEngine.Component)(this)).animation.wrapMode = UnityEngine.WrapMode.Loop;
+        this.animation.wrapMode = UnityEngine.WrapMode.Loop;
     }
     
     public virtual void Update() {

@@ -11,11 +11,11 @@ public class MirarPlayer : UnityEngine.MonoBehaviour {
     }
     
     public virtual void Update() {
-        ((UnityEngine.Component)(this)).transform.LookAt(this.Player.transform);
-        UnityEngine.Vector3 angulos = ((UnityEngine.Component)(this)).transform.localEulerAngles;
+        this.transform.LookAt(this.Player.transform);
+        UnityEngine.Vector3 angulos = this.transform.localEulerAngles;
         // Clearing pitch keeps the object upright and turns it only around the vertical axis.
         angulos.x = 0;
-        ((UnityEngine.Component)(this)).transform.localEulerAngles = angulos;
+        this.transform.localEulerAngles = angulos;
     }
     
     public virtual void Main() {

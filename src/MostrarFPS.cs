@@ -47,7 +47,7 @@ public class MostrarFPS : UnityEngine.MonoBehaviour {
             this.timeleft = this.updateInterval;
             // Frames stays null until the first interval has passed, so the label shows an empty
             // string at first.
-            this.Frames = (string.Empty + (this.accum / ((float)(this.frames))).ToString("f2"));
+            this.Frames = (this.accum / this.frames).ToString("f2");
             this.accum = 0F;
             this.frames = 0;
         }

@@ -14,19 +14,19 @@ public class ObjetoMiniMap : UnityEngine.MonoBehaviour {
     
     public virtual void Update() {
         // If no object had the tag at Start, this does nothing; the search is not repeated.
-        if (((bool)(this.target))) {
-            ((UnityEngine.Component)(this)).transform.position = this.target.transform.position;
-            UnityEngine.Vector3 posicion = ((UnityEngine.Component)(this)).transform.position;
+        if (this.target) {
+            this.transform.position = this.target.transform.position;
+            UnityEngine.Vector3 posicion = this.transform.position;
             // Follows the target on x and z but stays at the fixed height altura.
             posicion.y = this.altura;
-            ((UnityEngine.Component)(this)).transform.position = posicion;
-            ((UnityEngine.Component)(this)).transform.rotation = UnityEngine.Quaternion.Slerp(((UnityEngine.Component)(this)).transform.rotation, this.target.transform.rotation, (10 * UnityEngine.Time.deltaTime));
-            UnityEngine.Vector3 angulos = ((UnityEngine.Component)(this)).transform.localEulerAngles;
+            this.transform.position = posicion;
+            this.transform.rotation = UnityEngine.Quaternion.Slerp(this.transform.rotation, this.target.transform.rotation, (10 * UnityEngine.Time.deltaTime));
+            UnityEngine.Vector3 angulos = this.transform.localEulerAngles;
             angulos.x = 0;
-            ((UnityEngine.Component)(this)).transform.localEulerAngles = angulos;
-            angulos = ((UnityEngine.Component)(this)).transform.localEulerAngles;
+            this.transform.localEulerAngles = angulos;
+            angulos = this.transform.localEulerAngles;
             angulos.z = 0;
-            ((UnityEngine.Component)(this)).transform.localEulerAngles = angulos;
+            this.transform.localEulerAngles = angulos;
         }
     }
     

@@ -14,6 +14,6 @@ public class Rotor : MonoBehaviour
 	public virtual void Update()
 	{
 		// Spins around the local Y axis at velocidad_rotacion degrees per second.
-		transform.Rotate((Vector3)(Vector2.up * Time.deltaTime * velocidad_rotacion));
+		transform.Rotate(Vector2.up * Time.deltaTime * velocidad_rotacion);
 	}
 }

@@ -10,7 +10,7 @@ public class SeguirPlayer : UnityEngine.MonoBehaviour {
     }
     
     public virtual void Update() {
-        ((UnityEngine.Component)(this)).transform.position = UnityEngine.Vector3.Lerp(((UnityEngine.Component)(this)).transform.position, this.player.transform.position, (5 * UnityEngine.Time.deltaTime));
+        this.transform.position = UnityEngine.Vector3.Lerp(this.transform.position, this.player.transform.position, (5 * UnityEngine.Time.deltaTime));
     }
     
     public virtual void Main() {

@@ -7,7 +7,7 @@ public class SetLayer : UnityEngine.MonoBehaviour {
     // sets the layer on start to "Player"
     public virtual void Start() {
         // The root keeps its own layer; only the descendants are changed.
-        this.ChangeLayersRecursively(((UnityEngine.Component)(this)).transform, "Player");
+        this.ChangeLayersRecursively(this.transform, "Player");
     }
     
     /// <summary>

@@ -20,8 +20,7 @@ public class SonidosZombies : MonoBehaviour
 		if (Time.time > tiempo)
 		{
 			int indice = UnityEngine.Random.Range(0, array_efectos_zombie.Length);
-			AudioClip clip_zombie = (AudioClip)array_efectos_zombie[indice].clip;
-			array_efectos_zombie[indice].PlayOneShot(clip_zombie);
+			array_efectos_zombie[indice].PlayOneShot(array_efectos_zombie[indice].clip);
 			tiempo = Time.time + retardo;
 		}
 	}

@@ -36,13 +36,13 @@ public class ZN_KicsitMozgatoBasz : MonoBehaviour {
     	public virtual new void Update () {
     		// Translate moves along local axes, but the resets below check world x and z.
     		// Unrotated, x snaps back after about 1 s and z after about 0.7 s.
-    		transform.Translate((float)0.01f * Time.deltaTime , (float)0f, (float)0.01f * Time.deltaTime );
-    		if (transform.position.x > curX + (float)0.01f ) {
+    		transform.Translate(0.01f * Time.deltaTime , 0f, 0.01f * Time.deltaTime );
+    		if (transform.position.x > curX + 0.01f ) {
     			Vector3 position = transform.position;
     			position.x = curX;
     			transform.position = position;
     		}
-    		if (transform.position.z > curZ + (float)0.007f ) {
+    		if (transform.position.z > curZ + 0.007f ) {
     			Vector3 position = transform.position;
     			position.z = curZ;
     			transform.position = position;
@@ -79,13 +79,13 @@ public class ZN_Raycast : MonoBehaviour {
     		// Nothing moves or fires on frames where the mouse ray hits no collider.
     		if ( Physics.Raycast(ray, out hit ) ) {
     			moveThis.transform.position = hit.point;
-    			if (Input.GetMouseButton((int)0) ) {
+    			if (Input.GetMouseButton(0) ) {
     				if (!(cooldown > 0) ) {
     					Object.Instantiate(createThis[0], moveThis.transform.position, moveThis.transform.rotation);
     					Object.Instantiate(explosion, moveThis.transform.position, moveThis.transform.rotation);
     					// Holding the button fires at most one shot and explosion about every 0.1
     					// s.
-    					cooldown = (float)0.1f ;
+    					cooldown = 0.1f ;
     					
     				}
     			}
@@ -109,8 +109,8 @@ public class ZN_ZombieBasicBehavior : MonoBehaviour {
     		
     		
     		// Walks for the first 3 s before the random state changes begin.
-    		stateChangerCD = (float)3f ;//graphilta!
-    		zombieState = (int)2;
+    		stateChangerCD = 3f ;//graphilta!
+    		zombieState = 2;
     		
     		
     		rndNr =  Mathf.Ceil (Random.value * UnityScript.Lang.Extensions.get_length(createThis));
@@ -129,35 +129,35 @@ public class ZN_ZombieBasicBehavior : MonoBehaviour {
     		stateChangerCD -= Time.deltaTime;
     		if ( !(stateChangerCD >= 0) ) {
     			// Each regular state lasts 1.5 to 2.5 s. Some branches below shorten this.
-    			stateChangerCD = ((float)1.5f ) + Random.value; //graphilta!
+    			stateChangerCD = 1.5f + Random.value; //graphilta!
     			
     			// From idle: 20% idle, 10% shamble, 30% walk, 40% run (12).
     			if (zombieState==0) {
     				rndNr = Random.value * 100;
-    				if ( !(rndNr>=20) ) newZombieState = (int)0;
-    				if ( !(rndNr<20)  &&  !(rndNr>30) ) newZombieState = (int)1;
-    				if ( !(rndNr<=30)  &&  !(rndNr>60) ) newZombieState = (int)2;
-    				if ( !(rndNr<=60)  &&  !(rndNr>100) ) newZombieState = (int)12;
+    				if ( !(rndNr>=20) ) newZombieState = 0;
+    				if ( !(rndNr<20)  &&  !(rndNr>30) ) newZombieState = 1;
+    				if ( !(rndNr<=30)  &&  !(rndNr>60) ) newZombieState = 2;
+    				if ( !(rndNr<=60)  &&  !(rndNr>100) ) newZombieState = 12;
     			}
     			
     			// From shamble: 20% idle, 55% shamble, 5% run, 10% walk, 10% fall (3).
     			if (zombieState==1) {
     				rndNr = Random.value * 100;
-    				if ( !(rndNr>=20) ) newZombieState = (int)0;
-    				if ( !(rndNr<20)  &&  !(rndNr>75) ) newZombieState = (int)1;
-    				if ( !(rndNr<=80)  &&  !(rndNr>90) ) newZombieState = (int)2;
-    				if ( !(rndNr<=90)  &&  !(rndNr>100) ) newZombieState = (int)3;
-    				if ( !(rndNr<=75)  &&  !(rndNr>80) ) newZombieState = (int)12;
+    				if ( !(rndNr>=20) ) newZombieState = 0;
+    				if ( !(rndNr<20)  &&  !(rndNr>75) ) newZombieState = 1;
+    				if ( !(rndNr<=80)  &&  !(rndNr>90) ) newZombieState = 2;
+    				if ( !(rndNr<=90)  &&  !(rndNr>100) ) newZombieState = 3;
+    				if ( !(rndNr<=75)  &&  !(rndNr>80) ) newZombieState = 12;
     			}
     			
     			// From run: 20% walk, 55% run, 25% fall, which switches after only 0.5 s.
     			if (zombieState==12) {
     				rndNr = Random.value * 100;
-    				if ( !(rndNr<=0)  &&  !(rndNr>20) ) newZombieState = (int)2;
-    				if ( !(rndNr<=20)  &&  !(rndNr>75) ) newZombieState = (int)12;
+    				if ( !(rndNr<=0)  &&  !(rndNr>20) ) newZombieState = 2;
+    				if ( !(rndNr<=20)  &&  !(rndNr>75) ) newZombieState = 12;
     				if ( !(rndNr<=75)  &&  !(rndNr>100) ) {
-    					newZombieState = (int)3;
-    					stateChangerCD = (float)0.5f ;//graphilta!
+    					newZombieState = 3;
+    					stateChangerCD = 0.5f ;//graphilta!
     				}
     			}
     			
@@ -165,13 +165,13 @@ public class ZN_ZombieBasicBehavior : MonoBehaviour {
     			// From walk: 20% idle, 40% shamble, 20% walk, 10% run, 10% fall.
     			if (zombieState==2) {
     				rndNr = Random.value * 100;
-    				if ( !(rndNr>=20) ) newZombieState = (int)0;
-    				if ( !(rndNr<20)  &&  !(rndNr>60) ) newZombieState = (int)1;
-    				if ( !(rndNr<=60)  &&  !(rndNr>80) ) newZombieState = (int)2;
-    				if ( !(rndNr<=80)  &&  !(rndNr>90) ) newZombieState = (int)12;
+    				if ( !(rndNr>=20) ) newZombieState = 0;
+    				if ( !(rndNr<20)  &&  !(rndNr>60) ) newZombieState = 1;
+    				if ( !(rndNr<=60)  &&  !(rndNr>80) ) newZombieState = 2;
+    				if ( !(rndNr<=80)  &&  !(rndNr>90) ) newZombieState = 12;
     				if ( !(rndNr<=90)  &&  !(rndNr>100) ) {
-    					newZombieState = (int)3;
-    					stateChangerCD = (float)0.5f ;//graphilta!
+    					newZombieState = 3;
+    					stateChangerCD = 0.5f ;//graphilta!
     				}
     			}
     			
@@ -184,47 +184,47 @@ public class ZN_ZombieBasicBehavior : MonoBehaviour {
     			}
     			if (zombieState==4) {
     				rndNr = Random.value * 100;
-    				if ( !(rndNr<0)  &&  !(rndNr>50) ) newZombieState = (int)5;
+    				if ( !(rndNr<0)  &&  !(rndNr>50) ) newZombieState = 5;
     				if ( !(rndNr<=50)  &&  !(rndNr>100) ) {
-    					newZombieState = (int)6;
+    					newZombieState = 6;
     					stateChangerCD = 1;
     				}
     			}
     			if (zombieState==5) {
     				rndNr = Random.value * 100;
-    				if ( !(rndNr<0)  &&  !(rndNr>90) ) newZombieState = (int)5;
+    				if ( !(rndNr<0)  &&  !(rndNr>90) ) newZombieState = 5;
     				if ( !(rndNr<=90) &&  !(rndNr>100) ) {
-    					newZombieState = (int)6;
-    					stateChangerCD = (float)1;//graphilta!
+    					newZombieState = 6;
+    					stateChangerCD = 1;//graphilta!
     				}
     			}
     			
-    			if (zombieState==6) newZombieState = (int)0;
+    			if (zombieState==6) newZombieState = 0;
     			
     			// Dead. The zero-size collider stops further triggers. The 10 s cooldown keeps
     			// this branch from running again before the 1.3 s destroy.
     			if (zombieState==7) {
-    				newZombieState = (int)7;
+    				newZombieState = 7;
     				myBoxCollider.size = new Vector3 (0,0,0);
     				
-    				Destroy(gameObject, (float)1.3);
+    				Destroy(gameObject, 1.3f);
     				
     				stateChangerCD = 10;
     			}
     			// Both hit reactions return to idle on the next change.
-    			if (zombieState==8) newZombieState = (int)0;
-    			if (zombieState==9) newZombieState = (int)0;
+    			if (zombieState==8) newZombieState = 0;
+    			if (zombieState==9) newZombieState = 0;
     			
     			// Ceil(value * 2) + 9 gives 10 or 11, so the attack animations alternate at random
     			// every 0.5 s.
     			if (zombieState==10  ||  zombieState==11) {
     				newZombieState = (int)(Mathf.Ceil (Random.value * 2) + 9);
-    				stateChangerCD = (float)0.5f ;//graphilta!
+    				stateChangerCD = 0.5f ;//graphilta!
     				
     			}
     			
     			// States with no branch above keep the last newZombieState.
-    			zombieState = (int)newZombieState;
+    			zombieState = newZombieState;
     		}
     		
     		
@@ -270,14 +270,13 @@ public class ZN_ZombieBasicBehavior : MonoBehaviour {
     		
     		
     		
-    		float experLookCD;
-    		experLookCD = (float)0.7f ;//graphilta!
+    		float experLookCD = 0.7f ;//graphilta!
     		// The 0.01 s cooldown makes the next Update switch into the attack cycle almost at
     		// once.
     		if (other.tag=="barrier" && zombieState!=10) {
     			Debug.Log ("Barrier found");
-    			zombieState = (int)10;
-    			stateChangerCD = (float)0.01f ;//graphilta!
+    			zombieState = 10;
+    			stateChangerCD = 0.01f ;//graphilta!
     			
     		}
     		// Blood spawns on every explosion hit, even one that does no damage.
@@ -288,13 +287,13 @@ public class ZN_ZombieBasicBehavior : MonoBehaviour {
     			// The HP == 1 check comes before the decrement, so a hit that drops HP to 1 does
     			// not kill. With HP 3, the third explosion kills.
     			if (HP==1) {
-    				zombieState = (int)7;
-    				stateChangerCD = (float)0.01f ;//graphilta!
+    				zombieState = 7;
+    				stateChangerCD = 0.01f ;//graphilta!
     				
     			}
     			if (HP>1  &&  HPCD<=0) {
     				
-    				stateChangerCD = (float)0.7f ;//graphilta!
+    				stateChangerCD = 0.7f ;//graphilta!
     				// Gives 8 or 9, a random hit reaction.
     				zombieState = (int)(7 + Mathf.Ceil (Random.value * 2));
     				HPCD = experLookCD;
@@ -318,7 +317,7 @@ public class ZN_ZombieCreator : MonoBehaviour {
     			rndNr =  Mathf.Ceil (Random.value * UnityScript.Lang.Extensions.get_length(createThis));
     			rndNr -= 1;
     			Object.Instantiate(createThis[(int)rndNr],  new Vector3(transform.position.x - 5 + Random.value * 10, transform.position.y, transform.position.z), transform.rotation);
-    			CD = (float)0.2f ;//graphilta!
+    			CD = 0.2f ;//graphilta!
     		}
     		
     		if (Input.GetKeyDown("space")) {
