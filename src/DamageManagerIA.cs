@@ -104,13 +104,12 @@ public class DamageManagerIA : MonoBehaviour
 	/// </summary>
 	public virtual System.Collections.IEnumerator Dead(string zona)
 	{
-		bool flag = true;
 		muriendo = true;
-		if (activar_efecto_sangre == flag)
+		if (activar_efecto_sangre)
 		{
 			ScriptPoolManager.ActivarEfectoSangre(gameObject);
 		}
-		if (activar_efecto_explosion == flag)
+		if (activar_efecto_explosion)
 		{
 			ScriptPoolManager.ActivarEfectoExplosion(gameObject);
 		}

@@ -27,9 +27,8 @@ public class DuracionTorreta : MonoBehaviour
 	public virtual void Start()
 	{
 		script_disparo_selectivo = (DisparoSelectivo)GameObject.FindGameObjectWithTag("Player").GetComponent(typeof(DisparoSelectivo));
-		int x = 3;
 		Vector3 localScale = indicador_duracion_torreta.transform.localScale;
-		localScale.x = x;
+		localScale.x = 3;
 		indicador_duracion_torreta.transform.localScale = localScale;
 	}
 
@@ -47,9 +46,8 @@ public class DuracionTorreta : MonoBehaviour
 		// A duration of zero or less hides the bar.
 		if (!(duracion_torreta / 100f > 0f))
 		{
-			int x = 0;
 			Vector3 localScale = indicador_duracion_torreta.transform.localScale;
-			localScale.x = x;
+			localScale.x = 0;
 			indicador_duracion_torreta.transform.localScale = localScale;
 			return;
 		}

@@ -35,7 +35,6 @@ public class EscenaLogros : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool pulsado = true;
 		for (int i = 0; i < Input.touchCount; i++)
 		{
 			if (Input.GetTouch(i).phase == TouchPhase.Began)
@@ -49,7 +48,7 @@ public class EscenaLogros : MonoBehaviour
 			}
 		}
 		// Loading starts once every finger is lifted, so the press acts on release.
-		if (Input.touchCount == 0 && boton_atras_pulsado == pulsado)
+		if (Input.touchCount == 0 && boton_atras_pulsado)
 		{
 			StartCoroutine_Auto(CargarEscena("Escena_Intermedia_Intersticial"));
 		}

@@ -123,7 +123,6 @@ public class EscenaMenuArmas : MonoBehaviour
 	/// </summary>
 	public virtual void Update()
 	{
-		bool @true = true;
 		for (int i = 0; i < Input.touchCount; i++)
 		{
 			if (Input.GetTouch(i).phase == TouchPhase.Began)
@@ -174,11 +173,11 @@ public class EscenaMenuArmas : MonoBehaviour
 		{
 			// This flag is never cleared, but CargarEscena's cargando_escena guard keeps repeated
 			// calls from loading twice.
-			if (this.boton_continuar_pulsado == @true)
+			if (this.boton_continuar_pulsado)
 			{
 				this.StartCoroutine(this.CargarEscena("Menu_Seleccion_Escena"));
 			}
-			else if (this.boton_flecha_izquierda_pulsado == @true)
+			else if (this.boton_flecha_izquierda_pulsado)
 			{
 				this.efecto_sonido_boton.PlayOneShot(this.efecto_sonido_boton.clip, 1);
 				this.boton_flecha_izquierda_pulsado = false;
@@ -202,18 +201,15 @@ public class EscenaMenuArmas : MonoBehaviour
 				this.DesactivarBarrasSobrantes(this.contador);
 				this.LetrerosUnlock(this.contador);
 			}
-			else if (this.boton_flecha_derecha_pulsado == @true)
+			else if (this.boton_flecha_derecha_pulsado)
 			{
 				this.efecto_sonido_boton.PlayOneShot(this.efecto_sonido_boton.clip, 1);
 				this.boton_flecha_derecha_pulsado = false;
 				// Only the right arrow is dimmed to 0.6 alpha when used; nothing here puts it
 				// back.
-				float alfa = 0.6f;
 				Color color = this.boton_flecha_derecha.color;
-				float excluding_variable;
-				color.a = excluding_variable = alfa;
-				Color excluding_variable2;
-				this.boton_flecha_derecha.color = excluding_variable2 = color;
+				color.a = 0.6f;
+				this.boton_flecha_derecha.color = color;
 				this.contador++;
 				// Going right past the last weapon wraps to 0.
 				if (this.contador >= this.array_modelos_armas.Length)
@@ -232,7 +228,7 @@ public class EscenaMenuArmas : MonoBehaviour
 				this.DesactivarBarrasSobrantes(this.contador);
 				this.LetrerosUnlock(this.contador);
 			}
-			else if (this.boton_mejorar_alcance_pulsado == @true && PlayerPrefs.GetInt("DineroMejorasArmas") >= 5000)
+			else if (this.boton_mejorar_alcance_pulsado && PlayerPrefs.GetInt("DineroMejorasArmas") >= 5000)
 			{
 				this.boton_mejorar_alcance_pulsado = false;
 				// Costs 5000 per level and raises the stored level by one, starting from the
@@ -241,28 +237,28 @@ public class EscenaMenuArmas : MonoBehaviour
 				PlayerPrefs.SetInt(this.guardado_mejoras_alcance_arma_activa, PlayerPrefs.GetInt(this.guardado_mejoras_alcance_arma_activa, this.array_barritas_por_defecto_alcance[this.contador]) + 1);
 				this.ActualizarModificadorColorBarritas(this.contador);
 			}
-			else if (this.boton_mejorar_retroceso_pulsado == @true && PlayerPrefs.GetInt("DineroMejorasArmas") >= 5000)
+			else if (this.boton_mejorar_retroceso_pulsado && PlayerPrefs.GetInt("DineroMejorasArmas") >= 5000)
 			{
 				this.boton_mejorar_retroceso_pulsado = false;
 				PlayerPrefs.SetInt("DineroMejorasArmas", PlayerPrefs.GetInt("DineroMejorasArmas") - 5000);
 				PlayerPrefs.SetInt(this.guardado_mejoras_retroceso_arma_activa, PlayerPrefs.GetInt(this.guardado_mejoras_retroceso_arma_activa, this.array_barritas_por_defecto_retroceso[this.contador]) + 1);
 				this.ActualizarModificadorColorBarritas(this.contador);
 			}
-			else if (this.boton_mejorar_ratio_pulsado == @true && PlayerPrefs.GetInt("DineroMejorasArmas") >= 5000)
+			else if (this.boton_mejorar_ratio_pulsado && PlayerPrefs.GetInt("DineroMejorasArmas") >= 5000)
 			{
 				this.boton_mejorar_ratio_pulsado = false;
 				PlayerPrefs.SetInt("DineroMejorasArmas", PlayerPrefs.GetInt("DineroMejorasArmas") - 5000);
 				PlayerPrefs.SetInt(this.guardado_mejoras_ratio_arma_activa, PlayerPrefs.GetInt(this.guardado_mejoras_ratio_arma_activa, this.array_barritas_por_defecto_ratio[this.contador]) + 1);
 				this.ActualizarModificadorColorBarritas(this.contador);
 			}
-			else if (this.boton_mejorar_damage_pulsado == @true && PlayerPrefs.GetInt("DineroMejorasArmas") >= 5000)
+			else if (this.boton_mejorar_damage_pulsado && PlayerPrefs.GetInt("DineroMejorasArmas") >= 5000)
 			{
 				this.boton_mejorar_damage_pulsado = false;
 				PlayerPrefs.SetInt("DineroMejorasArmas", PlayerPrefs.GetInt("DineroMejorasArmas") - 5000);
 				PlayerPrefs.SetInt(this.guardado_mejoras_damage_arma_activa, PlayerPrefs.GetInt(this.guardado_mejoras_damage_arma_activa, this.array_barritas_por_defecto_damage[this.contador]) + 1);
 				this.ActualizarModificadorColorBarritas(this.contador);
 			}
-			else if (this.boton_mejorar_cargadores_pulsado == @true && PlayerPrefs.GetInt("DineroMejorasArmas") >= 5000)
+			else if (this.boton_mejorar_cargadores_pulsado && PlayerPrefs.GetInt("DineroMejorasArmas") >= 5000)
 			{
 				this.boton_mejorar_cargadores_pulsado = false;
 				PlayerPrefs.SetInt("DineroMejorasArmas", PlayerPrefs.GetInt("DineroMejorasArmas") - 5000);
@@ -270,7 +266,7 @@ public class EscenaMenuArmas : MonoBehaviour
 				Debug.Log(PlayerPrefs.GetInt(this.guardado_mejoras_manejo_arma_activa));
 				this.ActualizarModificadorColorBarritas(this.contador);
 			}
-			else if (this.boton_mejorar_manejo_pulsado == @true && PlayerPrefs.GetInt("DineroMejorasArmas") >= 5000)
+			else if (this.boton_mejorar_manejo_pulsado && PlayerPrefs.GetInt("DineroMejorasArmas") >= 5000)
 			{
 				this.boton_mejorar_manejo_pulsado = false;
 				PlayerPrefs.SetInt("DineroMejorasArmas", PlayerPrefs.GetInt("DineroMejorasArmas") - 5000);
@@ -375,42 +371,24 @@ public class EscenaMenuArmas : MonoBehaviour
 	/// </summary>
 	public virtual void ActivarBotonesComprar()
 	{
-		float alfa = 0.7f;
 		Color color = this.boton_mejorar_alcance.color;
-		float excluding_variable;
-		color.a = excluding_variable = alfa;
-		Color excluding_variable2;
-		this.boton_mejorar_alcance.color = excluding_variable2 = color;
-		float alfa2 = 0.7f;
+		color.a = 0.7f;
+		this.boton_mejorar_alcance.color = color;
 		Color color2 = this.boton_mejorar_retroceso.color;
-		float excluding_variable3;
-		color2.a = excluding_variable3 = alfa2;
-		Color excluding_variable4;
-		this.boton_mejorar_retroceso.color = excluding_variable4 = color2;
-		float alfa3 = 0.7f;
+		color2.a = 0.7f;
+		this.boton_mejorar_retroceso.color = color2;
 		Color color3 = this.boton_mejorar_ratio.color;
-		float excluding_variable5;
-		color3.a = excluding_variable5 = alfa3;
-		Color excluding_variable6;
-		this.boton_mejorar_ratio.color = excluding_variable6 = color3;
-		float alfa4 = 0.7f;
+		color3.a = 0.7f;
+		this.boton_mejorar_ratio.color = color3;
 		Color color4 = this.boton_mejorar_damage.color;
-		float excluding_variable7;
-		color4.a = excluding_variable7 = alfa4;
-		Color excluding_variable8;
-		this.boton_mejorar_damage.color = excluding_variable8 = color4;
-		float alfa5 = 0.7f;
+		color4.a = 0.7f;
+		this.boton_mejorar_damage.color = color4;
 		Color color5 = this.boton_mejorar_cargadores.color;
-		float excluding_variable9;
-		color5.a = excluding_variable9 = alfa5;
-		Color excluding_variable10;
-		this.boton_mejorar_cargadores.color = excluding_variable10 = color5;
-		float alfa6 = 0.7f;
+		color5.a = 0.7f;
+		this.boton_mejorar_cargadores.color = color5;
 		Color color6 = this.boton_mejorar_manejo.color;
-		float excluding_variable11;
-		color6.a = excluding_variable11 = alfa6;
-		Color excluding_variable12;
-		this.boton_mejorar_manejo.color = excluding_variable12 = color6;
+		color6.a = 0.7f;
+		this.boton_mejorar_manejo.color = color6;
 	}
 	
 	/// <summary>
@@ -418,42 +396,24 @@ public class EscenaMenuArmas : MonoBehaviour
 	/// </summary>
 	public virtual void DesactivarBotonesComprar()
 	{
-		float alfa = 0.3f;
 		Color color = this.boton_mejorar_alcance.color;
-		float excluding_variable;
-		color.a = excluding_variable = alfa;
-		Color excluding_variable2;
-		this.boton_mejorar_alcance.color = excluding_variable2 = color;
-		float alfa2 = 0.3f;
+		color.a = 0.3f;
+		this.boton_mejorar_alcance.color = color;
 		Color color2 = this.boton_mejorar_retroceso.color;
-		float excluding_variable3;
-		color2.a = excluding_variable3 = alfa2;
-		Color excluding_variable4;
-		this.boton_mejorar_retroceso.color = excluding_variable4 = color2;
-		float alfa3 = 0.3f;
+		color2.a = 0.3f;
+		this.boton_mejorar_retroceso.color = color2;
 		Color color3 = this.boton_mejorar_ratio.color;
-		float excluding_variable5;
-		color3.a = excluding_variable5 = alfa3;
-		Color excluding_variable6;
-		this.boton_mejorar_ratio.color = excluding_variable6 = color3;
-		float alfa4 = 0.3f;
+		color3.a = 0.3f;
+		this.boton_mejorar_ratio.color = color3;
 		Color color4 = this.boton_mejorar_damage.color;
-		float excluding_variable7;
-		color4.a = excluding_variable7 = alfa4;
-		Color excluding_variable8;
-		this.boton_mejorar_damage.color = excluding_variable8 = color4;
-		float alfa5 = 0.3f;
+		color4.a = 0.3f;
+		this.boton_mejorar_damage.color = color4;
 		Color color5 = this.boton_mejorar_cargadores.color;
-		float excluding_variable9;
-		color5.a = excluding_variable9 = alfa5;
-		Color excluding_variable10;
-		this.boton_mejorar_cargadores.color = excluding_variable10 = color5;
-		float alfa6 = 0.3f;
+		color5.a = 0.3f;
+		this.boton_mejorar_cargadores.color = color5;
 		Color color6 = this.boton_mejorar_manejo.color;
-		float excluding_variable11;
-		color6.a = excluding_variable11 = alfa6;
-		Color excluding_variable12;
-		this.boton_mejorar_manejo.color = excluding_variable12 = color6;
+		color6.a = 0.3f;
+		this.boton_mejorar_manejo.color = color6;
 	}
 	
 	/// <summary>

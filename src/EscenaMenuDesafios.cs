@@ -36,7 +36,6 @@ public class EscenaMenuDesafios : MonoBehaviour
 	
 	public virtual void Update()
 	{
-		bool @true = true;
 		for (int i = 0; i < Input.touchCount; i++)
 		{
 			if (Input.GetTouch(i).phase == TouchPhase.Began)
@@ -58,7 +57,7 @@ public class EscenaMenuDesafios : MonoBehaviour
 		{
 			for (int k = 0; k < this.botones_desafios.Length; k++)
 			{
-				if (this.botones_desafios_pulsados[k] == @true && this.DesafioDesbloqueado(k))
+				if (this.botones_desafios_pulsados[k] && this.DesafioDesbloqueado(k))
 				{
 					this.botones_desafios_pulsados[k] = false;
 					VariablesGlobales.desafio_activo = k;

@@ -27,7 +27,6 @@ public class EscenaMenuInicio : MonoBehaviour {
 	}
 	
 	public	void Update(){
-		bool valor_pulsado = true;
 		// The first button hit wins for each touch. The privacy and exit buttons are checked only
 		// while their objects are active, because they can be hidden.
 		for(int i = 0; i < Input.touchCount; i++){
@@ -47,7 +46,7 @@ public class EscenaMenuInicio : MonoBehaviour {
 		// Actions fire only with no touches on screen, so a press counts on release. Start match
 		// takes priority over achievements, then privacy, then exit.
 		if(Input.touchCount == 0){
-			if(boton_iniciar_partida_pulsado == valor_pulsado){
+			if(boton_iniciar_partida_pulsado){
 				boton_iniciar_partida_pulsado = false;
 				StartCoroutine(CargarEscena("Menu_Armas"));
 			}else if(boton_logros_pulsado){
@@ -58,7 +57,7 @@ public class EscenaMenuInicio : MonoBehaviour {
 				// This flag is cleared before opening the URL so that the link opens once and not
 				// on every frame.
 				Application.OpenURL("http://www.studio.example/politica-de-privacidad-apps.php");
-			}else if(boton_salir_pulsado == valor_pulsado){
+			}else if(boton_salir_pulsado){
 				Application.Quit();
 			}
 		}

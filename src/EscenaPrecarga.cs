@@ -27,7 +27,6 @@ public class EscenaPrecarga : MonoBehaviour {
 	}		
 	
 	public	void Update(){
-		bool valor_pulsado = true;
 		for(int i = 0; i < Input.touchCount; i++){
 			if(Input.GetTouch(i).phase == TouchPhase.Began){				
 				input_position = Input.GetTouch(i).position;
@@ -38,7 +37,7 @@ public class EscenaPrecarga : MonoBehaviour {
 		}
 		// The press is cleared at once and the button is hidden, so the load coroutine starts only
 		// once.
-		if(Input.touchCount == 0 && boton_continuar_pulsado == valor_pulsado){
+		if(Input.touchCount == 0 && boton_continuar_pulsado){
 			boton_continuar_pulsado = false;
 			efecto_sonido_boton.PlayOneShot(efecto_sonido_boton.clip, 1);
 			boton_continuar.gameObject.SetActive(false);

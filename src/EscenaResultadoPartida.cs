@@ -56,7 +56,6 @@ public class EscenaResultadoPartida : MonoBehaviour {
 	}
 	
 	public	void Update(){
-		bool valor_pulsado = true;
 		for(int i = 0; i < Input.touchCount; i++){
 			if(Input.GetTouch(i).phase == TouchPhase.Began){						
 				input_position = Input.GetTouch(i).position;
@@ -68,7 +67,7 @@ public class EscenaResultadoPartida : MonoBehaviour {
 		if(Input.touchCount == 0){
 			// The pressed flag is never cleared here. The cargando_escena guard in CargarEscena is
 			// what prevents repeated loads.
-			if(boton_atras_pulsado == valor_pulsado){
+			if(boton_atras_pulsado){
 				StartCoroutine(CargarEscena("Escena_Intermedia_Intersticial"));
 			} 
 		}

@@ -20,12 +20,11 @@ public class FPCSoundMngr : UnityEngine.MonoBehaviour {
     }
     
     public virtual void Update() {
-        bool ejecutar = true;
         // Plays only while grounded and faster than 2 units per second, and never while the
         // previous step sound is still running.
         if ((((this.controller.velocity.magnitude > 2) 
                     && this.controller.isGrounded) 
-                    && (this.ejecutar_proximo_sonido == ejecutar))) {
+                    && this.ejecutar_proximo_sonido)) {
             this.ejecutar_proximo_sonido = false;
             this.StartCoroutine_Auto(this.ActivarSonido());
         }

@@ -61,10 +61,9 @@ public class GameLogic : MonoBehaviour
 
     public virtual void Start()
     {
-        GameObject objeto_musica = null;
         // The menu music object survives scene loads, so it is silenced here rather than
         // destroyed.
-        objeto_musica = GameObject.FindGameObjectWithTag("ObjetoMusicaFondo");
+        GameObject objeto_musica = GameObject.FindGameObjectWithTag("ObjetoMusicaFondo");
         if(objeto_musica)
         {
             musica_menu = (AudioSource)objeto_musica.GetComponent(typeof(AudioSource));

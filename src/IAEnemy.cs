@@ -206,7 +206,6 @@ public class IAEnemy : MonoBehaviour
 
 	public virtual void moverseHacia(Vector3 position)
 	{
-		bool habilitado = true;
 		Vector3 vector_destino = position - transform.position;
 		if (vector_destino != (Vector3.zero))
 		{
@@ -233,7 +232,7 @@ public class IAEnemy : MonoBehaviour
 				}
 			}
 		}
-		if (active_character && controller.enabled == habilitado)
+		if (active_character && controller.enabled)
 		{
 			// SimpleMove applies gravity and takes a speed per second, so no deltaTime here; the
 			// fallback pins y to 0 and moves through colliders.
@@ -291,12 +290,11 @@ public class IAEnemy : MonoBehaviour
 
 	public virtual void atacarObjetivo()
 	{
-		bool terminada = true;
 		if (canSeeTarget(player.transform))
 		{
 			float distancia = Vector3.Distance(player.transform.position, transform.position);
 			ultima_posicion_vista_player = player.transform.position;
-			if (animacion_cuerpo_a_cuerpo_terminada == terminada)
+			if (animacion_cuerpo_a_cuerpo_terminada)
 			{
 				if (gameObject.name == "Enemy_Boss")
 				{

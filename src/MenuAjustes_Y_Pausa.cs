@@ -47,7 +47,6 @@ public class MenuAjustes_Y_Pausa : MonoBehaviour {
 	// Update is called once per frame
 	public void Update(){
 		//Barremos la lista que contiene los touch y analizamos todos los touchs de la pantalla
-		bool verdadero = true;
 		// Only touches that have just begun are checked, in the order pause, continue, main menu.
 		// One touch triggers at most one button, and a button counts only while its object is
 		// active.
@@ -75,7 +74,7 @@ public class MenuAjustes_Y_Pausa : MonoBehaviour {
 		//Si el número de toques es 0 realizamos la acción del botón pulsado
 		if(Input.touchCount == 0){
 			//Mostramos la pantalla de pausa y desactivamos los controles y el audio
-			if(boton_menu_ajustes_pulsado == verdadero){
+			if(boton_menu_ajustes_pulsado){
 				// With timeScale at 0, Update still runs, so this menu keeps working.
 				// AudioListener.volume mutes all audio, not just effects.
 				mostrar_menu_ajustes = true;
@@ -100,13 +99,13 @@ public class MenuAjustes_Y_Pausa : MonoBehaviour {
 				// before pausing comes back on.
 				script_disparo_selectivo.enabled = false;
 				//Bloqueamos solo los controles de touch look al mirar por si estamos en un dispositivo con mouse
-				if(script_touchlook.enabled == verdadero) script_touchlook.enabled = false;
+				if(script_touchlook.enabled) script_touchlook.enabled = false;
 				
 				//Mostramos el fondo oscuro
 				fondo_oscuro.gameObject.SetActive(true);
 			}
 			//Reanudamos la escena y activamos los controles
-			else if(boton_continuar_pulsado == verdadero){
+			else if(boton_continuar_pulsado){
 				// Undoes each step of the pause branch, in the same order.
 				mostrar_menu_ajustes = false;
 				boton_continuar_pulsado = false;
@@ -134,7 +133,7 @@ public class MenuAjustes_Y_Pausa : MonoBehaviour {
 				fondo_oscuro.gameObject.SetActive(false);
 			}
 			//Cargamos la escena intermedia para volver al menú principal
-			else if(boton_main_menu_pulsado == verdadero){
+			else if(boton_main_menu_pulsado){
 				//Desactivamos el flag de mostrar el menu
 				mostrar_menu_ajustes = false;
 				// The main menu button is active only while paused. Time.timeScale and

@@ -25,8 +25,7 @@ public class MostrarFPS : UnityEngine.MonoBehaviour {
         this.Ancho_GUI_FRAMES = (UnityEngine.Screen.width / 3);
         this.Alto_GUI_FRAMES = (UnityEngine.Screen.width / 3);
         this.Posicion_X_FRAMES = (this.Ancho_Pantalla / 2F);
-        float posicion_y = (UnityEngine.Screen.height * 0.1F);
-        this.Posicion_Y_FRAMES = posicion_y;
+        this.Posicion_Y_FRAMES = (UnityEngine.Screen.height * 0.1F);
     }
     
     public virtual void Start() {

@@ -14,8 +14,7 @@ public class MusicaFondo : MonoBehaviour
     public virtual void Awake()
     {
         UnityEngine.Object.DontDestroyOnLoad(gameObject);
-        GameObject[] objetos_scene = null;
-        objetos_scene = GameObject.FindGameObjectsWithTag("ObjetoMusicaFondo");
+        GameObject[] objetos_scene = GameObject.FindGameObjectsWithTag("ObjetoMusicaFondo");
         // The duplicate's Destroy is deferred to the end of the frame, so this Awake still
         // finishes and adds its AudioSource.
         if(objetos_scene.Length > 1)
@@ -38,10 +37,9 @@ public class MusicaFondo : MonoBehaviour
 
     public virtual void Update()
     {
-        var activar_musica = true;
         // Follows the global flag every frame. Muting instead of stopping lets playback resume
         // from where it was.
-        if(VariablesGlobales.reproducir_musica_menus == activar_musica)
+        if(VariablesGlobales.reproducir_musica_menus)
         {
             if(!sound_source.enabled)
             {

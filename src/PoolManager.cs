@@ -401,7 +401,7 @@ public class PoolManager : MonoBehaviour
     /// </summary>
     public virtual bool ComprobarClaymoreDisponiblesPool()
 	{
-		bool disponibles = default(bool);
+		bool disponibles = false;
 		for (int i = 0; i < array_claymore.Length; i++)
 		{
 			if (!array_claymore[i].activeSelf)
@@ -448,9 +448,7 @@ public class PoolManager : MonoBehaviour
 		// The enemy pool holds 25 slots. The UnityScript Array starts with 25 empty entries, and
 		// the loop below fills every one before Awake returns.
 		array_enemys = (GameObject[])new Array(25).ToBuiltin(typeof(GameObject));
-		float vel = default(float);
-		IAEnemy ia = null;
-		int e_controller = default(int);
+		int e_controller = 0;
 		for (int i = 0; i < array_enemys.Length; i++)
 		{
 			// The counter is incremented before use, so prefabs are picked starting at index 1 and
@@ -469,10 +467,10 @@ public class PoolManager : MonoBehaviour
 			// Each object is deactivated right after creation, so its activeSelf is false. The
 			// Activar methods read that flag to mean "free".
 			array_enemys[i].SetActive(false);
-			ia = (IAEnemy)array_enemys[i].GetComponent(typeof(IAEnemy));
+			IAEnemy ia = (IAEnemy)array_enemys[i].GetComponent(typeof(IAEnemy));
 			// Base speed rises by 0.1 per slot: slot 0 gets 3, slot 10 gets 4, slot 24 gets 5.4.
 			// The mode multipliers below are applied to this value.
-			vel = i * 0.1f + 3;
+			float vel = i * 0.1f + 3;
 			switch (i)
 			{
 				// Slots 0, 10 and 20 use mode 1 at 1.5x for every speed. For example, slot 10 gets
@@ -525,8 +523,7 @@ public class PoolManager : MonoBehaviour
 			array_enemys_boss[i].transform.parent = punto_instanciacion_enemys_boss.transform;
 			array_enemys_boss[i].GetComponent<ObjetoTemporal>().EstablecerPuntoRespawn(punto_instanciacion_enemys_boss);
 			array_enemys_boss[i].SetActive(false);
-			IAEnemy ia = null;
-			ia = (IAEnemy)array_enemys_boss[i].GetComponent(typeof(IAEnemy));
+			IAEnemy ia = (IAEnemy)array_enemys_boss[i].GetComponent(typeof(IAEnemy));
 			float vel = i * 0.1f + 2;
 			ia.SetVelocidadAtaque(vel);
 			ia.SetVelocidadBusqueda(vel * 1.5f);

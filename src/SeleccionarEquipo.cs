@@ -74,7 +74,6 @@ public class SeleccionarEquipo : MonoBehaviour
     
     public virtual void Update()
     {
-        bool verdadero = true;
         // When the menu is hidden by some other path, this keeps GetSeleccionandoEquipo in step
         // with it.
         if(menu.activeInHierarchy == false)
@@ -170,7 +169,7 @@ public class SeleccionarEquipo : MonoBehaviour
                                                     // arrows are skipped because they are inactive.
                                                     for(botones_armas_menu = 0; botones_armas_menu < array_botones_armas_menu.Length; botones_armas_menu++)
                                                     {
-                                                        if(array_botones_armas_menu[botones_armas_menu].HitTest(input_position) && array_botones_armas_menu[botones_armas_menu].gameObject.activeInHierarchy == true && array_armas_disponibles[botones_armas_menu] == verdadero && VariablesGlobales.dinero >= 5000 && array_botones_armas_menu_pulsado[botones_armas_menu] == false)
+                                                        if(array_botones_armas_menu[botones_armas_menu].HitTest(input_position) && array_botones_armas_menu[botones_armas_menu].gameObject.activeInHierarchy == true && array_armas_disponibles[botones_armas_menu] && VariablesGlobales.dinero >= 5000 && array_botones_armas_menu_pulsado[botones_armas_menu] == false)
                                                         {
                                                             VariablesGlobales.dinero -= 5000;
                                                             array_botones_armas_menu_pulsado[botones_armas_menu] =  true;
@@ -194,7 +193,7 @@ public class SeleccionarEquipo : MonoBehaviour
         {
             // The ammunition refill is free: the magazine is filled and magazines are set to 20,
             // whatever they were before.
-            if(boton_recarga_municion_menu_pulsado == verdadero)
+            if(boton_recarga_municion_menu_pulsado)
             {
                 boton_recarga_municion_menu_pulsado =  false;
                 script_gun_status = script_disparo_selectivo.GetGunStatusArmaActiva();
@@ -205,7 +204,7 @@ public class SeleccionarEquipo : MonoBehaviour
             }
             else
             {
-                if(boton_granadas_menu_pulsado == verdadero)
+                if(boton_granadas_menu_pulsado)
                 {
                     boton_granadas_menu_pulsado =  false;
                     // Sets grenades to the maximum of 4, not adds to them. Example: holding 3 and
@@ -214,7 +213,7 @@ public class SeleccionarEquipo : MonoBehaviour
                 }
                 else
                 {
-                    if(boton_claymores_menu_pulsado == verdadero)
+                    if(boton_claymores_menu_pulsado)
                     {
                         boton_claymores_menu_pulsado =  false;
                         // Sets claymores to the maximum of 10, whether 1 or 9 were held before.
@@ -222,7 +221,7 @@ public class SeleccionarEquipo : MonoBehaviour
                     }
                     else
                     {
-                        if(boton_torretas_menu_pulsado == verdadero)
+                        if(boton_torretas_menu_pulsado)
                         {
                             boton_torretas_menu_pulsado =  false;
                             // Turrets add one to both the stock and the lifetime bought counter;
@@ -234,25 +233,25 @@ public class SeleccionarEquipo : MonoBehaviour
                         {
                             // A perk's effect was applied when the touch began; here only its flag
                             // is cleared.
-                            if(boton_ventaja_0_pulsado == verdadero)
+                            if(boton_ventaja_0_pulsado)
                             {
                                 boton_ventaja_0_pulsado =  false;
                             }
                             else
                             {
-                                if(boton_ventaja_1_pulsado == verdadero)
+                                if(boton_ventaja_1_pulsado)
                                 {
                                     boton_ventaja_1_pulsado =  false;
                                 }
                                 else
                                 {
-                                    if(boton_ventaja_2_pulsado == verdadero)
+                                    if(boton_ventaja_2_pulsado)
                                     {
                                         boton_ventaja_2_pulsado =  false;
                                     }
                                     else
                                     {
-                                        if(boton_flecha_derecha_pulsado == verdadero)
+                                        if(boton_flecha_derecha_pulsado)
                                         {
                                             boton_flecha_derecha_pulsado =  false;
                                             // contador is the weapon page, 0 or 1. Page 0 shows
@@ -284,7 +283,7 @@ public class SeleccionarEquipo : MonoBehaviour
                                         }
                                         else
                                         {
-                                            if(boton_flecha_izquierda_pulsado == verdadero)
+                                            if(boton_flecha_izquierda_pulsado)
                                             {
                                                 boton_flecha_izquierda_pulsado =  false;
                                                 contador--;
@@ -316,7 +315,7 @@ public class SeleccionarEquipo : MonoBehaviour
                                                 // passed to CambiarArma.
                                                 for(toques = 0; toques < array_botones_armas_menu_pulsado.Length; toques++)
                                                 {
-                                                    if(array_botones_armas_menu_pulsado[toques] == verdadero)
+                                                    if(array_botones_armas_menu_pulsado[toques])
                                                     {
                                                         array_botones_armas_menu_pulsado[toques] =  false;
                                                         script_disparo_selectivo.CambiarArma(toques);
@@ -340,8 +339,7 @@ public class SeleccionarEquipo : MonoBehaviour
     /// </summary>
     public virtual void MarcasVentajasAdquiridas()
     {
-        bool verdadero = true;
-        if(VariablesGlobales.ventaja_0_adquirida == verdadero)
+        if(VariablesGlobales.ventaja_0_adquirida)
         {
             marca_ventaja_0.SetActive(true);
         }
@@ -349,7 +347,7 @@ public class SeleccionarEquipo : MonoBehaviour
         {
             marca_ventaja_0.SetActive(false);
         }
-        if(VariablesGlobales.ventaja_1_adquirida == verdadero)
+        if(VariablesGlobales.ventaja_1_adquirida)
         {
             marca_ventaja_1.SetActive(true);
         }
@@ -357,7 +355,7 @@ public class SeleccionarEquipo : MonoBehaviour
         {
             marca_ventaja_1.SetActive(false);
         }
-        if(VariablesGlobales.ventaja_2_adquirida == verdadero)
+        if(VariablesGlobales.ventaja_2_adquirida)
         {
             marca_ventaja_2.SetActive(true);
         }
@@ -426,8 +424,7 @@ public class SeleccionarEquipo : MonoBehaviour
     /// </summary>
     public virtual void SetActivar(bool b)
     {
-        bool verdadero = true;
-        if(b == verdadero)
+        if(b)
         {
             seleccionando_equipo =  true;
             menu.SetActive(true);
