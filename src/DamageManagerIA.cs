@@ -125,8 +125,8 @@ public class DamageManagerIA : MonoBehaviour
 			sound_muerte.PlayOneShot(clip_muerte);
 			ScriptIAEnemy.cambiarEstado("muerto");
 			// Range(0, 2) with integers returns 0 or 1, so each fall animation has an even chance.
-			int num = UnityEngine.Random.Range(0, 2);
-			if (num == 0)
+			int numero_aleatorio = UnityEngine.Random.Range(0, 2);
+			if (numero_aleatorio == 0)
 			{
 				animation.CrossFade("fallBack");
 			}
@@ -148,8 +148,8 @@ public class DamageManagerIA : MonoBehaviour
 			}
 			// With a 1 in 4 chance the extra blood effect plays and respawn follows at once.
 			// Otherwise there is a 2 second wait.
-			num = UnityEngine.Random.Range(0, 4);
-			if (num == 0)
+			numero_aleatorio = UnityEngine.Random.Range(0, 4);
+			if (numero_aleatorio == 0)
 			{
 				ScriptPoolManager.ActivarEfectoSangre1(gameObject);
 			}

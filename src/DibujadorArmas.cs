@@ -18,13 +18,13 @@ public class DibujadorArmas : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Activates only index num and hides the rest. An out-of-range num hides all of them.
+	/// Activates only index numero_arma and hides the rest. An out-of-range numero_arma hides all of them.
 	/// </summary>
-	public virtual void ActivarArma(int num)
+	public virtual void ActivarArma(int numero_arma)
 	{
 		for (int i = 0; i < array_armas.Length; i++)
 		{
-			if (i == num)
+			if (i == numero_arma)
 			{
 				array_armas[i].SetActive(true);
 			}

@@ -308,8 +308,8 @@ public class DisparoSelectivo : MonoBehaviour {
 		return disparando;
 	}
 	
-	public void SetCambiandoArma(bool _bool){
-		cambiando_arma = _bool;
+	public void SetCambiandoArma(bool cambiando){
+		cambiando_arma = cambiando;
 	}
 	
 	public void SetMunicionGranadas(int m){
@@ -408,19 +408,19 @@ public class DisparoSelectivo : MonoBehaviour {
 		municion_torretas--;
 	}
 	
-	public void ActivarGuardarTorreta(GameObject go, bool _bool){
+	public void ActivarGuardarTorreta(GameObject torreta, bool activar){
 		
-		if(_bool == true){
+		if(activar){
 			podemos_guardar_torreta = true;
-			torreta_seleccionada = go;
+			torreta_seleccionada = torreta;
 		}else{
 			podemos_guardar_torreta = false;
 			torreta_seleccionada = null;
 		}
 	}
 	
-	public void GuardarTorreta(GameObject go){
-		((ObjetoTemporal)go.GetComponent(typeof(ObjetoTemporal))).Respawn();
+	public void GuardarTorreta(GameObject torreta){
+		((ObjetoTemporal)torreta.GetComponent(typeof(ObjetoTemporal))).Respawn();
 		hud_recoger_torreta.SetActive(false);
 		// Picking up gives back one turret, the inverse of ColocarTorreta.
 		municion_torretas++;

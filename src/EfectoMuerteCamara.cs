@@ -13,8 +13,8 @@ public class EfectoMuerteCamara : UnityEngine.MonoBehaviour {
     }
     
     // Activa o desactiva el boolean que traslada la camara
-    public virtual void SetActivarTraslacionCamara(bool b) {
-        this.activar_traslacion_camara = b;
+    public virtual void SetActivarTraslacionCamara(bool activar) {
+        this.activar_traslacion_camara = activar;
     }
     
     public virtual void Update() {

@@ -28,10 +28,10 @@ public class Explosion : MonoBehaviour
 	/// </summary>
 	public virtual void OnEnable()
 	{
-		Collider[] array = Physics.OverlapSphere(transform.position, radio_explosion);
-		for (int i = 0; i < array.Length; i++)
+		Collider[] colliders = Physics.OverlapSphere(transform.position, radio_explosion);
+		for (int i = 0; i < colliders.Length; i++)
 		{
-			Collider collider = array[i];
+			Collider collider = colliders[i];
 			if (collider.gameObject.tag == "Enemy")
 			{
 				((DamageManagerIA)collider.gameObject.GetComponent(typeof(DamageManagerIA))).ApplyDamage(damage, "cuerpo");

@@ -18,7 +18,7 @@ public class GameLogic : MonoBehaviour
     public GameObject punto_activar_helicopteros;
     private float mayor_distancia_player;
     private float distancia_waypoint_al_player;
-    private int indice_waypoint_mas_alejado;
+    private int indice_esquina_mas_alejada;
     private GameObject Player;
     private bool partida_finalizada;
     private int numero_base_enemigos_tipo_1;
@@ -329,30 +329,30 @@ public class GameLogic : MonoBehaviour
                 }
                 if(distancia_waypoint_al_player > mayor_distancia_player)
                 {
-                    indice_waypoint_mas_alejado = esquina;
+                    indice_esquina_mas_alejada = esquina;
                     mayor_distancia_player = distancia_waypoint_al_player;
                 }
             }
         }
-        if(indice_waypoint_mas_alejado == 0)
+        if(indice_esquina_mas_alejada == 0)
         {
             resultado = array_waypoints_enemy_esquina_0[UnityEngine.Random.Range(0, array_waypoints_enemy_esquina_0.Length)];
         }
         else
         {
-            if(indice_waypoint_mas_alejado == 1)
+            if(indice_esquina_mas_alejada == 1)
             {
                 resultado = array_waypoints_enemy_esquina_1[UnityEngine.Random.Range(0, array_waypoints_enemy_esquina_1.Length)];
             }
             else
             {
-                if(indice_waypoint_mas_alejado == 2)
+                if(indice_esquina_mas_alejada == 2)
                 {
                     resultado = array_waypoints_enemy_esquina_2[UnityEngine.Random.Range(0, array_waypoints_enemy_esquina_2.Length)];
                 }
                 else
                 {
-                    if(indice_waypoint_mas_alejado == 3)
+                    if(indice_esquina_mas_alejada == 3)
                     {
                         resultado = array_waypoints_enemy_esquina_3[UnityEngine.Random.Range(0, array_waypoints_enemy_esquina_3.Length)];
                     }

@@ -358,8 +358,8 @@ public class IAEnemy : MonoBehaviour
 			controller.center = centro;
 		}
 		// Range(0, 2) on ints excludes 2, so each attack clip is chosen half the time.
-		int aux = UnityEngine.Random.Range(0, 2);
-		if (aux == 0)
+		int ataque = UnityEngine.Random.Range(0, 2);
+		if (ataque == 0)
 		{
 			animation.CrossFade("attack1");
 			yield return new WaitForSeconds(animation["attack1"].length);

@@ -448,19 +448,19 @@ public class PoolManager : MonoBehaviour
 		// The enemy pool holds 25 slots. The UnityScript Array starts with 25 empty entries, and
 		// the loop below fills every one before Awake returns.
 		array_enemys = (GameObject[])new Array(25).ToBuiltin(typeof(GameObject));
-		int e_controller = 0;
+		int indice_prefab = 0;
 		for (int i = 0; i < array_enemys.Length; i++)
 		{
 			// The counter is incremented before use, so prefabs are picked starting at index 1 and
 			// wrap to 0. With 3 prefabs the order is 1, 2, 0, 1, … With a single prefab every slot
 			// uses index 0. An empty prefab_enemy array makes the Instantiate below throw.
-			e_controller++;
-			if (e_controller >= prefab_enemy.Length)
+			indice_prefab++;
+			if (indice_prefab >= prefab_enemy.Length)
 			{
-				e_controller = 0;
+				indice_prefab = 0;
 			}
 			
-			array_enemys[i] = (GameObject)Instantiate(prefab_enemy[e_controller], punto_instanciacion_enemys.transform.position, punto_instanciacion_enemys.transform.rotation);
+			array_enemys[i] = (GameObject)Instantiate(prefab_enemy[indice_prefab], punto_instanciacion_enemys.transform.position, punto_instanciacion_enemys.transform.rotation);
 			array_enemys[i].transform.parent = punto_instanciacion_enemys.transform;
 			// Each object is given its own spawn point as its respawn point.
 			array_enemys[i].GetComponent<ObjetoTemporal>().EstablecerPuntoRespawn(punto_instanciacion_enemys);

@@ -81,7 +81,7 @@ public class SeleccionarEquipo : MonoBehaviour
             seleccionando_equipo = false;
         }
         int toque;
-        int botones_armas_menu;
+        int boton_arma;
         // Only touches in the Began phase are tested, so holding a finger down never charges a
         // second time.
         for(toque = 0; toque < Input.touchCount; toque++)
@@ -167,12 +167,12 @@ public class SeleccionarEquipo : MonoBehaviour
                                                     // Every visible, unlocked weapon button under the
                                                     // touch is charged 5000. Buttons hidden by the page
                                                     // arrows are skipped because they are inactive.
-                                                    for(botones_armas_menu = 0; botones_armas_menu < array_botones_armas_menu.Length; botones_armas_menu++)
+                                                    for(boton_arma = 0; boton_arma < array_botones_armas_menu.Length; boton_arma++)
                                                     {
-                                                        if(array_botones_armas_menu[botones_armas_menu].HitTest(input_position) && array_botones_armas_menu[botones_armas_menu].gameObject.activeInHierarchy == true && array_armas_disponibles[botones_armas_menu] && VariablesGlobales.dinero >= 5000 && array_botones_armas_menu_pulsado[botones_armas_menu] == false)
+                                                        if(array_botones_armas_menu[boton_arma].HitTest(input_position) && array_botones_armas_menu[boton_arma].gameObject.activeInHierarchy == true && array_armas_disponibles[boton_arma] && VariablesGlobales.dinero >= 5000 && array_botones_armas_menu_pulsado[boton_arma] == false)
                                                         {
                                                             VariablesGlobales.dinero -= 5000;
-                                                            array_botones_armas_menu_pulsado[botones_armas_menu] =  true;
+                                                            array_botones_armas_menu_pulsado[boton_arma] =  true;
                                                         }
                                                     }
                                                 }
@@ -186,7 +186,7 @@ public class SeleccionarEquipo : MonoBehaviour
                 }
             }
         }
-        int toques;
+        int numero_arma;
         // Delivery waits until no finger is on the screen, and only one pending action is handled
         // per frame. Others stay flagged for later frames.
         if(Input.touchCount == 0)
@@ -313,12 +313,12 @@ public class SeleccionarEquipo : MonoBehaviour
                                             {
                                                 // The index of a weapon button is the weapon index
                                                 // passed to CambiarArma.
-                                                for(toques = 0; toques < array_botones_armas_menu_pulsado.Length; toques++)
+                                                for(numero_arma = 0; numero_arma < array_botones_armas_menu_pulsado.Length; numero_arma++)
                                                 {
-                                                    if(array_botones_armas_menu_pulsado[toques])
+                                                    if(array_botones_armas_menu_pulsado[numero_arma])
                                                     {
-                                                        array_botones_armas_menu_pulsado[toques] =  false;
-                                                        script_disparo_selectivo.CambiarArma(toques);
+                                                        array_botones_armas_menu_pulsado[numero_arma] =  false;
+                                                        script_disparo_selectivo.CambiarArma(numero_arma);
                                                     }
                                                 }
                                             }
@@ -422,9 +422,9 @@ public class SeleccionarEquipo : MonoBehaviour
     /// <summary>
     /// Opens or closes the shop. Only opening refreshes the perk ticks.
     /// </summary>
-    public virtual void SetActivar(bool b)
+    public virtual void SetActivar(bool activar)
     {
-        if(b)
+        if(activar)
         {
             seleccionando_equipo =  true;
             menu.SetActive(true);
