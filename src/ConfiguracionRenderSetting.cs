@@ -1,5 +1,4 @@
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 /// <summary>
 /// Sets linear fog and clear-weather lighting once at scene start; needs an object named "Luz_1"

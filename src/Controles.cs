@@ -1,5 +1,4 @@
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 /// <summary>
 /// Looks up the on-screen controls by name in Awake, so those objects must exist and be active at

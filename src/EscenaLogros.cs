@@ -50,7 +50,7 @@ public class EscenaLogros : MonoBehaviour
 		// Loading starts once every finger is lifted, so the press acts on release.
 		if (Input.touchCount == 0 && boton_atras_pulsado)
 		{
-			StartCoroutine_Auto(CargarEscena("Escena_Intermedia_Intersticial"));
+			StartCoroutine(CargarEscena("Escena_Intermedia_Intersticial"));
 		}
 	}
 

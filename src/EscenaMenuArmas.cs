@@ -2,8 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using Boo.Lang.Runtime;
-using UnityScript.Lang;
 
 /// <summary>
 /// Weapon menu: one model shown at a time, selected by contador, with six upgrade stats whose
@@ -111,7 +109,7 @@ public class EscenaMenuArmas : MonoBehaviour
 		this.array_modelos_armas[0].SetActive(true);
 		this.letrero_unlock.gameObject.SetActive(false);
 		this.LetrerosUnlock(0);
-		this.texto_experiencia.text = RuntimeServices.op_Addition("EXP: ", PlayerPrefs.GetInt("EXP"));
+		this.texto_experiencia.text = "EXP: " + PlayerPrefs.GetInt("EXP");
 		// Sets the PlayerPrefs key names for weapon 0; until it runs those key fields are null, so
 		// it must come before any purchase check in Update.
 		this.AjustarGUI();
@@ -276,7 +274,7 @@ public class EscenaMenuArmas : MonoBehaviour
 			}
 		}
 		// Refreshed every frame so money changes appear right away.
-		this.texto_dinero.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition("MONEY: ", PlayerPrefs.GetInt("DineroMejorasArmas")), "$");
+		this.texto_dinero.text = "MONEY: " + PlayerPrefs.GetInt("DineroMejorasArmas") + "$";
 		// Button alpha is 0.7 when a purchase is affordable and 0.3 when not; it does not reflect
 		// whether the stat is already capped.
 		if (PlayerPrefs.GetInt("DineroMejorasArmas") >= 5000)
@@ -422,12 +420,12 @@ public class EscenaMenuArmas : MonoBehaviour
 	/// </summary>
 	public virtual void ActualizarModificadorColorBarritas(int numero_arma)
 	{
-		this.guardado_mejoras_alcance_arma_activa = RuntimeServices.op_Addition("NumeroBarrasMejorasAlcance", this.contador.ToString());
-		this.guardado_mejoras_retroceso_arma_activa = RuntimeServices.op_Addition("NumeroBarrasMejorasRetroceso", this.contador.ToString());
-		this.guardado_mejoras_ratio_arma_activa = RuntimeServices.op_Addition("NumeroBarrasMejorasRatio", this.contador.ToString());
-		this.guardado_mejoras_damage_arma_activa = RuntimeServices.op_Addition("NumeroBarrasMejorasDamage", this.contador.ToString());
-		this.guardado_mejoras_cargadores_arma_activa = RuntimeServices.op_Addition("NumeroBarrasMejorasCargadores", this.contador.ToString());
-		this.guardado_mejoras_manejo_arma_activa = RuntimeServices.op_Addition("NumeroBarrasMejorasManejo", this.contador.ToString());
+		this.guardado_mejoras_alcance_arma_activa = "NumeroBarrasMejorasAlcance" + this.contador.ToString();
+		this.guardado_mejoras_retroceso_arma_activa = "NumeroBarrasMejorasRetroceso" + this.contador.ToString();
+		this.guardado_mejoras_ratio_arma_activa = "NumeroBarrasMejorasRatio" + this.contador.ToString();
+		this.guardado_mejoras_damage_arma_activa = "NumeroBarrasMejorasDamage" + this.contador.ToString();
+		this.guardado_mejoras_cargadores_arma_activa = "NumeroBarrasMejorasCargadores" + this.contador.ToString();
+		this.guardado_mejoras_manejo_arma_activa = "NumeroBarrasMejorasManejo" + this.contador.ToString();
 		int barritas_alcance_activa = PlayerPrefs.GetInt(this.guardado_mejoras_alcance_arma_activa, this.array_barritas_por_defecto_alcance[numero_arma]);
 		int barritas_retroceso_activa = PlayerPrefs.GetInt(this.guardado_mejoras_retroceso_arma_activa, this.array_barritas_por_defecto_retroceso[numero_arma]);
 		int barritas_ratio_activa = PlayerPrefs.GetInt(this.guardado_mejoras_ratio_arma_activa, this.array_barritas_por_defecto_ratio[numero_arma]);
@@ -574,12 +572,12 @@ public class EscenaMenuArmas : MonoBehaviour
 		int i;
 		for (i = 0; i < this.array_modelos_armas.Length; i++)
 		{
-			PlayerPrefs.SetInt(RuntimeServices.op_Addition("NumeroBarrasMejorasAlcance", i.ToString()), PlayerPrefs.GetInt(RuntimeServices.op_Addition("NumeroBarrasMejorasAlcance", i.ToString()), this.array_barritas_por_defecto_alcance[i]));
-			PlayerPrefs.SetInt(RuntimeServices.op_Addition("NumeroBarrasMejorasRetroceso", i.ToString()), PlayerPrefs.GetInt(RuntimeServices.op_Addition("NumeroBarrasMejorasRetroceso", i.ToString()), this.array_barritas_por_defecto_retroceso[i]));
-			PlayerPrefs.SetInt(RuntimeServices.op_Addition("NumeroBarrasMejorasRatio", i.ToString()), PlayerPrefs.GetInt(RuntimeServices.op_Addition("NumeroBarrasMejorasRatio", i.ToString()), this.array_barritas_por_defecto_ratio[i]));
-			PlayerPrefs.SetInt(RuntimeServices.op_Addition("NumeroBarrasMejorasDamage", i.ToString()), PlayerPrefs.GetInt(RuntimeServices.op_Addition("NumeroBarrasMejorasDamage", i.ToString()), this.array_barritas_por_defecto_damage[i]));
-			PlayerPrefs.SetInt(RuntimeServices.op_Addition("NumeroBarrasMejorasCargadores", i.ToString()), PlayerPrefs.GetInt(RuntimeServices.op_Addition("NumeroBarrasMejorasCargadores", i.ToString()), this.array_barritas_por_defecto_cargadores[i]));
-			PlayerPrefs.SetInt(RuntimeServices.op_Addition("NumeroBarrasMejorasManejo", i.ToString()), PlayerPrefs.GetInt(RuntimeServices.op_Addition("NumeroBarrasMejorasManejo", i.ToString()), this.array_barritas_por_defecto_manejo[i]));
+			PlayerPrefs.SetInt("NumeroBarrasMejorasAlcance" + i.ToString(), PlayerPrefs.GetInt("NumeroBarrasMejorasAlcance" + i.ToString(), this.array_barritas_por_defecto_alcance[i]));
+			PlayerPrefs.SetInt("NumeroBarrasMejorasRetroceso" + i.ToString(), PlayerPrefs.GetInt("NumeroBarrasMejorasRetroceso" + i.ToString(), this.array_barritas_por_defecto_retroceso[i]));
+			PlayerPrefs.SetInt("NumeroBarrasMejorasRatio" + i.ToString(), PlayerPrefs.GetInt("NumeroBarrasMejorasRatio" + i.ToString(), this.array_barritas_por_defecto_ratio[i]));
+			PlayerPrefs.SetInt("NumeroBarrasMejorasDamage" + i.ToString(), PlayerPrefs.GetInt("NumeroBarrasMejorasDamage" + i.ToString(), this.array_barritas_por_defecto_damage[i]));
+			PlayerPrefs.SetInt("NumeroBarrasMejorasCargadores" + i.ToString(), PlayerPrefs.GetInt("NumeroBarrasMejorasCargadores" + i.ToString(), this.array_barritas_por_defecto_cargadores[i]));
+			PlayerPrefs.SetInt("NumeroBarrasMejorasManejo" + i.ToString(), PlayerPrefs.GetInt("NumeroBarrasMejorasManejo" + i.ToString(), this.array_barritas_por_defecto_manejo[i]));
 		}
 	}
 	

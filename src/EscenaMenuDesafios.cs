@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using UnityScript.Lang;
 
 /// <summary>
 /// Challenge menu: a tapped, unlocked challenge index is stored in VariablesGlobales.desafio_activo
@@ -31,7 +30,7 @@ public class EscenaMenuDesafios : MonoBehaviour
 		this.LetrerosUnlock();
 		// One press flag per challenge button, sized to match botones_desafios; each flag starts
 		// false.
-		this.botones_desafios_pulsados = (bool[])new UnityScript.Lang.Array(this.botones_desafios.Length).ToBuiltin(typeof(bool));
+		this.botones_desafios_pulsados = new bool[this.botones_desafios.Length];
 	}
 	
 	public virtual void Update()

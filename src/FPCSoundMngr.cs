@@ -26,7 +26,7 @@ public class FPCSoundMngr : UnityEngine.MonoBehaviour {
                     && this.controller.isGrounded) 
                     && this.ejecutar_proximo_sonido)) {
             this.ejecutar_proximo_sonido = false;
-            this.StartCoroutine_Auto(this.ActivarSonido());
+            this.StartCoroutine(this.ActivarSonido());
         }
     }
     

@@ -304,7 +304,7 @@ public class IAEnemy : MonoBehaviour
 					{
 						animacion_cuerpo_a_cuerpo_terminada = false;
 						tiempo_ataque_boss = retardo_ataque_boss + Time.time;
-						StartCoroutine_Auto(AtacarCuerpoACuerpo());
+						StartCoroutine(AtacarCuerpoACuerpo());
 					}
 					else
 					{
@@ -322,7 +322,7 @@ public class IAEnemy : MonoBehaviour
 					else
 					{
 						animacion_cuerpo_a_cuerpo_terminada = false;
-						StartCoroutine_Auto(AtacarCuerpoACuerpo());
+						StartCoroutine(AtacarCuerpoACuerpo());
 					}
 				}
 			}

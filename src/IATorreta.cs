@@ -33,7 +33,7 @@ public class IATorreta : MonoBehaviour
 	public virtual void OnEnable()
 	{
 		// Clears any firing state left over from before the turret was disabled.
-		StartCoroutine_Auto(DesactivarFuegoAutomatico());
+		StartCoroutine(DesactivarFuegoAutomatico());
 	}
 
 	public virtual void Update()
@@ -54,7 +54,7 @@ public class IATorreta : MonoBehaviour
 		{
 			objetivo = hit.collider.gameObject;
 			activar_fire_automatico = true;
-			StartCoroutine_Auto(DesactivarFuegoAutomatico());
+			StartCoroutine(DesactivarFuegoAutomatico());
 		}
 	}
 

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 /// <summary>
 /// Disables itself after Lifetime seconds and then returns to its respawn point, or is destroyed if

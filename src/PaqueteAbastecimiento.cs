@@ -1,5 +1,4 @@
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 /// <summary>
 /// A supply pack trigger that opens equipment selection while the player is inside it. Needs a

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 /// <summary>
 /// Switches the player to touch look at start. Both mouse-look scripts are disabled so they do not

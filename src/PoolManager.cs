@@ -1,8 +1,5 @@
 using System;
-using Boo.Lang;
 using UnityEngine;
-using UnityScript.Lang;
-using Array = UnityScript.Lang.Array;
 
 [Serializable]
 public class PoolManager : MonoBehaviour
@@ -445,9 +442,9 @@ public class PoolManager : MonoBehaviour
 	/* INSTANCIACION DE ELEMENTOS */
     public virtual void InstanciarEnemysPool()
 	{		
-		// The enemy pool holds 25 slots. The UnityScript Array starts with 25 empty entries, and
+		// The enemy pool holds 25 slots. The array starts with 25 empty entries, and
 		// the loop below fills every one before Awake returns.
-		array_enemys = (GameObject[])new Array(25).ToBuiltin(typeof(GameObject));
+		array_enemys = new GameObject[25];
 		int indice_prefab = 0;
 		for (int i = 0; i < array_enemys.Length; i++)
 		{
@@ -516,7 +513,7 @@ public class PoolManager : MonoBehaviour
 	{
 		// There are four bosses. Boss speed starts at 2 and rises by 0.1 per slot, so slot 3 gets
 		// 2.3. Search is 1.5x and chase is 0.6x.
-		array_enemys_boss = (GameObject[])new Array(4).ToBuiltin(typeof(GameObject));
+		array_enemys_boss = new GameObject[4];
 		for (int i = 0; i < array_enemys_boss.Length; i++)
 		{
 			array_enemys_boss[i] = (GameObject)Instantiate(prefab_enemy_boss, punto_instanciacion_enemys_boss.transform.position, punto_instanciacion_enemys_boss.transform.rotation);
@@ -537,7 +534,7 @@ public class PoolManager : MonoBehaviour
 	{
 		// Grenades use a pool of 4, so a fifth grenade thrown while four are still active is
 		// dropped.
-		array_granadas = (GameObject[])new Array(4).ToBuiltin(typeof(GameObject));
+		array_granadas = new GameObject[4];
 		for (int i = 0; i < array_granadas.Length; i++)
 		{
 			array_granadas[i] = (GameObject)Instantiate(prefab_granada, punto_instanciacion_granadas.transform.position, punto_instanciacion_granadas.transform.rotation);
@@ -549,7 +546,7 @@ public class PoolManager : MonoBehaviour
 
     public virtual void InstanciarBombasZombiePool()
 	{
-		array_bombas_zombie = (GameObject[])new Array(4).ToBuiltin(typeof(GameObject));
+		array_bombas_zombie = new GameObject[4];
 		for (int i = 0; i < array_granadas.Length; i++)
 		{
 			array_bombas_zombie[i] = (GameObject)Instantiate(prefab_bomba_zombie, punto_instanciacion_bombas_zombie.transform.position, punto_instanciacion_bombas_zombie.transform.rotation);
@@ -561,7 +558,7 @@ public class PoolManager : MonoBehaviour
 
     public virtual void InstanciarEfectoParticulasStandardPool()
 	{
-		array_efecto_particulas_standard = (GameObject[])new Array(4).ToBuiltin(typeof(GameObject));
+		array_efecto_particulas_standard = new GameObject[4];
 		for (int i = 0; i < array_efecto_particulas_standard.Length; i++)
 		{
 			array_efecto_particulas_standard[i] = (GameObject)Instantiate(prefab_efecto_particulas_standard, punto_instanciacion_efecto_particulas_standard.transform.position, punto_instanciacion_efecto_particulas_standard.transform.rotation);
@@ -573,7 +570,7 @@ public class PoolManager : MonoBehaviour
 
     public virtual void InstanciarEfectoSangrePool()
 	{
-		array_efecto_sangre = (GameObject[])new Array(4).ToBuiltin(typeof(GameObject));
+		array_efecto_sangre = new GameObject[4];
 		for (int i = 0; i < array_efecto_sangre.Length; i++)
 		{
 			array_efecto_sangre[i] = (GameObject)Instantiate(prefab_efecto_sangre, punto_instanciacion_efecto_sangre.transform.position, punto_instanciacion_efecto_sangre.transform.rotation);
@@ -585,7 +582,7 @@ public class PoolManager : MonoBehaviour
 
     public virtual void InstanciarEfectoSangre1Pool()
 	{
-		array_efecto_sangre_1 = (GameObject[])new Array(4).ToBuiltin(typeof(GameObject));
+		array_efecto_sangre_1 = new GameObject[4];
 		for (int i = 0; i < array_efecto_sangre_1.Length; i++)
 		{
 			array_efecto_sangre_1[i] = (GameObject)Instantiate(prefab_efecto_sangre_1, punto_instanciacion_efecto_sangre_1.transform.position, punto_instanciacion_efecto_sangre_1.transform.rotation);
@@ -598,7 +595,7 @@ public class PoolManager : MonoBehaviour
     public virtual void InstanciarMiembrosPool()
 	{
 		// There are 20 limbs, more than most pools, because one kill can spawn several pieces.
-		array_miembros = (GameObject[])new Array(20).ToBuiltin(typeof(GameObject));
+		array_miembros = new GameObject[20];
 		for (int i = 0; i < array_miembros.Length; i++)
 		{
 			array_miembros[i] = (GameObject)Instantiate(prefab_miembro, punto_instanciacion_miembros.transform.position, punto_instanciacion_miembros.transform.rotation);
@@ -612,7 +609,7 @@ public class PoolManager : MonoBehaviour
 	{
 		// Weapon smoke uses a pool of 8 because rapid fire can keep several instances alive at
 		// once.
-		array_efecto_humo_arma = (GameObject[])new Array(8).ToBuiltin(typeof(GameObject));
+		array_efecto_humo_arma = new GameObject[8];
 		for (int i = 0; i < array_efecto_humo_arma.Length; i++)
 		{
 			array_efecto_humo_arma[i] = (GameObject)Instantiate(prefab_efecto_humo_arma, punto_instanciacion_efecto_humo_arma.transform.position, punto_instanciacion_efecto_humo_arma.transform.rotation);
@@ -624,7 +621,7 @@ public class PoolManager : MonoBehaviour
 	
 	public virtual void InstanciarEfectoExplosionPool()
 	{
-		array_efecto_explosion = (GameObject[])new Array(8).ToBuiltin(typeof(GameObject));
+		array_efecto_explosion = new GameObject[8];
 		for (int i = 0; i < array_efecto_explosion.Length; i++)
 		{
 			array_efecto_explosion[i] = (GameObject)Instantiate(prefab_efecto_explosion, punto_instanciacion_efecto_explosion.transform.position, punto_instanciacion_efecto_explosion.transform.rotation);
@@ -636,7 +633,7 @@ public class PoolManager : MonoBehaviour
 
     public virtual void InstanciarEfectoExplosionBombaZombiePool()
 	{
-		array_efecto_explosion_bomba_zombie = (GameObject[])new Array(8).ToBuiltin(typeof(GameObject));
+		array_efecto_explosion_bomba_zombie = new GameObject[8];
 		for (int i = 0; i < array_efecto_explosion.Length; i++)
 		{
 			array_efecto_explosion_bomba_zombie[i] = (GameObject)Instantiate(prefab_efecto_explosion_bomba_zombie, punto_instanciacion_efecto_explosion_bomba_zombie.transform.position, punto_instanciacion_efecto_explosion_bomba_zombie.transform.rotation);
@@ -648,7 +645,7 @@ public class PoolManager : MonoBehaviour
 	
 	public virtual void InstanciarEfectoHumoExplosionPool()
 	{
-		array_efecto_humo_explosion = (GameObject[])new Array(8).ToBuiltin(typeof(GameObject));
+		array_efecto_humo_explosion = new GameObject[8];
 		for (int i = 0; i < array_efecto_humo_explosion.Length; i++)
 		{
 			array_efecto_humo_explosion[i] = (GameObject)Instantiate(prefab_efecto_humo_explosion, punto_instanciacion_efecto_humo_explosion.transform.position, punto_instanciacion_efecto_humo_explosion.transform.rotation);
@@ -661,7 +658,7 @@ public class PoolManager : MonoBehaviour
 	public virtual void InstanciarDestelloArmaPool()
 	{
 		// Muzzle flashes use a pool of 10 each.
-		array_destello_arma = (GameObject[])new Array(10).ToBuiltin(typeof(GameObject));
+		array_destello_arma = new GameObject[10];
 		for (int i = 0; i < array_destello_arma.Length; i++)
 		{
 			array_destello_arma[i] = (GameObject)Instantiate(prefab_destello_arma, punto_instanciacion_destello_arma.transform.position, punto_instanciacion_destello_arma.transform.rotation);
@@ -673,7 +670,7 @@ public class PoolManager : MonoBehaviour
 	
 	public virtual void InstanciarDestelloArma2Pool()
 	{
-		array_destello_arma_2 = (GameObject[])new Array(10).ToBuiltin(typeof(GameObject));
+		array_destello_arma_2 = new GameObject[10];
 		for (int i = 0; i < array_destello_arma_2.Length; i++)
 		{
 			array_destello_arma_2[i] = (GameObject)Instantiate(prefab_destello_arma_2, punto_instanciacion_destello_arma_2.transform.position, punto_instanciacion_destello_arma_2.transform.rotation);
@@ -687,7 +684,7 @@ public class PoolManager : MonoBehaviour
 	{
 		// The 10 mine slots set the upper limit that ComprobarClaymoreDisponiblesPool reports
 		// against.
-		array_claymore = (GameObject[])new Array(10).ToBuiltin(typeof(GameObject));
+		array_claymore = new GameObject[10];
 		for (int i = 0; i < array_claymore.Length; i++)
 		{
 			array_claymore[i] = (GameObject)Instantiate(prefab_claymore, punto_instanciacion_claymore.transform.position, punto_instanciacion_claymore.transform.rotation);
@@ -701,7 +698,7 @@ public class PoolManager : MonoBehaviour
 	{
 		// The turret pool has exactly two slots, and ActivarTorreta addresses them directly by
 		// index 0 and 1.
-		array_torretas = (GameObject[])new Array(2).ToBuiltin(typeof(GameObject));
+		array_torretas = new GameObject[2];
 		for (int i = 0; i < array_torretas.Length; i++)
 		{
 			array_torretas[i] = (GameObject)Instantiate(prefab_torreta, punto_instanciacion_torretas.transform.position, punto_instanciacion_torretas.transform.rotation);

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using UnityScript.Lang;
 
 /// <summary>
 /// Shop menu driven by touches. A purchase is charged when the touch begins and delivered only once
@@ -66,8 +65,8 @@ public class SeleccionarEquipo : MonoBehaviour
         script_disparo_selectivo = (DisparoSelectivo)player.GetComponent(typeof(DisparoSelectivo));
         // Both flag arrays hold 10 entries, so at most 10 weapon buttons can be given to
         // array_botones_armas_menu.
-        array_botones_armas_menu_pulsado = (bool[])new UnityScript.Lang.Array(10).ToBuiltin(typeof(bool));
-        array_armas_disponibles = (bool[])new UnityScript.Lang.Array(10).ToBuiltin(typeof(bool));
+        array_botones_armas_menu_pulsado = new bool[10];
+        array_armas_disponibles = new bool[10];
         // Running the unlock check here means weapons 0 and 1 can be bought from the first frame.
         DesbloqueoArmasEXP();
     }

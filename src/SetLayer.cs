@@ -14,16 +14,9 @@ public class SetLayer : UnityEngine.MonoBehaviour {
     /// Depth-first; every descendant gets the layer. An unknown name gives -1 from NameToLayer.
     /// </summary>
     public virtual void ChangeLayersRecursively(UnityEngine.Transform trans, string name) {
-        {
-            UnityEngine.Transform hijo;
-            System.Collections.IEnumerator enumerador = UnityScript.Lang.UnityRuntimeServices.GetEnumerator(trans);
-            while (enumerador.MoveNext()) {
-                hijo = ((UnityEngine.Transform)(enumerador.Current));
-                hijo.gameObject.layer = UnityEngine.LayerMask.NameToLayer(name);
-                UnityScript.Lang.UnityRuntimeServices.Update(enumerador, hijo);
-                this.ChangeLayersRecursively(hijo, name);
-                UnityScript.Lang.UnityRuntimeServices.Update(enumerador, hijo);
-            }
+        foreach (UnityEngine.Transform hijo in trans) {
+            hijo.gameObject.layer = UnityEngine.LayerMask.NameToLayer(name);
+            this.ChangeLayersRecursively(hijo, name);
         }
     }
     

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using UnityScript.Lang;
 
 /// <summary>
 /// Interface text in two languages. Each array holds Spanish at index 0 and English at index 1.

@@ -69,7 +69,7 @@ public class Waypoint : MonoBehaviour
 			}
 			i++;
 		}
-		array_conexiones = (GameObject[])new UnityScript.Lang.Array(cantidad).ToBuiltin(typeof(GameObject));
+		array_conexiones = new GameObject[cantidad];
 		int indice = 0;
 		i = 0;
 		while (i < array_auxiliar.Length)

@@ -10,7 +10,7 @@ public class ZN_GetRandomTexture : MonoBehaviour {
     	public virtual new void Awake () {
     		// Picks a random index; with 4 textures, value 0.6 gives Ceil(2.4) = 3, minus 1 is
     		// index 2. An empty array leaves index -1 and throws.
-    		rndNr =  Mathf.Ceil (Random.value * UnityScript.Lang.Extensions.get_length(textures));
+    		rndNr =  Mathf.Ceil (Random.value * textures.Length);
     		rndNr -= 1;
     		renderer.material.mainTexture = textures[(int)rndNr];
     	}
@@ -113,7 +113,7 @@ public class ZN_ZombieBasicBehavior : MonoBehaviour {
     		zombieState = 2;
     		
     		
-    		rndNr =  Mathf.Ceil (Random.value * UnityScript.Lang.Extensions.get_length(createThis));
+    		rndNr =  Mathf.Ceil (Random.value * createThis.Length);
     		rndNr -= 1;
     		// The chosen model is parented here, so Translate on this object moves it too.
     		Zombie = (GameObject)Object.Instantiate(createThis[(int)rndNr], transform.position, transform.rotation);
@@ -314,7 +314,7 @@ public class ZN_ZombieCreator : MonoBehaviour {
     		CD -= Time.deltaTime; //graphilta!
     		if ( !(CD >= 0) ) {
     			// Spawns one random prefab every 0.2 s, spread ±5 units along x.
-    			rndNr =  Mathf.Ceil (Random.value * UnityScript.Lang.Extensions.get_length(createThis));
+    			rndNr =  Mathf.Ceil (Random.value * createThis.Length);
     			rndNr -= 1;
     			Object.Instantiate(createThis[(int)rndNr],  new Vector3(transform.position.x - 5 + Random.value * 10, transform.position.y, transform.position.z), transform.rotation);
     			CD = 0.2f ;//graphilta!
@@ -323,7 +323,7 @@ public class ZN_ZombieCreator : MonoBehaviour {
     		if (Input.GetKeyDown("space")) {
     			// Space spawns nine copies of one random prefab: x within ±5, z up to 13 units
     			// ahead.
-    			rndNr =  Mathf.Ceil (Random.value * UnityScript.Lang.Extensions.get_length(createThis));
+    			rndNr =  Mathf.Ceil (Random.value * createThis.Length);
     			rndNr -= 1;
     			Object.Instantiate(createThis[(int)rndNr],  new Vector3(transform.position.x - 5 + Random.value * 10, transform.position.y, transform.position.z  + Random.value * 13 ), transform.rotation);
     			Object.Instantiate(createThis[(int)rndNr],  new Vector3(transform.position.x - 5 + Random.value * 10, transform.position.y, transform.position.z  + Random.value * 13 ), transform.rotation);

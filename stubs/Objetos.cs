@@ -209,8 +209,6 @@ namespace UnityEngine
 		internal bool iniciado;
 
 		public Coroutine StartCoroutine(IEnumerator rutina) { return Anfitrion.IniciarCorrutina(this, rutina); }
-
-		public Coroutine StartCoroutine_Auto(IEnumerator rutina) { return StartCoroutine(rutina); }
 	}
 
 	public class YieldInstruction { }
