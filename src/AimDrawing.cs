@@ -24,7 +24,7 @@ public class AimDrawing : MonoBehaviour {
     		MinTextureSize = 16;
     	}
     	
-    	public virtual new void Awake () 
+    	public virtual void Awake () 
     	{
     		// Set crosshair to position to player view
     		transform.position = Vector3.zero;
@@ -56,7 +56,7 @@ public class AimDrawing : MonoBehaviour {
     		SituarMira();
     	}
     
-    	public virtual new void SituarMira() // Set location in front of player
+    	public virtual void SituarMira() // Set location in front of player
     	{
     		transform.position = Vector3.zero;
     		Vector3 position = transform.position;
@@ -73,7 +73,7 @@ public class AimDrawing : MonoBehaviour {
     		guiTexture.pixelInset = inset;
     	}
     	
-    	public virtual new void Update () {
+    	public virtual void Update () {
     		RaycastHit rayhit = new RaycastHit();
     		Vector3 fwd = Camera.main.transform.TransformDirection(Vector3.forward);
     		

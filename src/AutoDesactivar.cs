@@ -12,7 +12,4 @@ public class AutoDesactivar : UnityEngine.MonoBehaviour {
     public virtual void Start() {
         this.gameObject.SetActive(false);
     }
-    
-    public virtual void Main() {
-    }
 }

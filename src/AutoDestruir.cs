@@ -10,7 +10,4 @@ public class AutoDestruir : UnityEngine.MonoBehaviour {
         // The object is destroyed after tiempo seconds; zero destroys it at the end of the frame.
         UnityEngine.Object.Destroy(this.gameObject, this.tiempo);
     }
-    
-    public virtual void Main() {
-    }
 }

@@ -23,7 +23,4 @@ public class AutoRotacion : UnityEngine.MonoBehaviour {
                         * UnityEngine.Time.deltaTime));
         }
     }
-    
-    public virtual void Main() {
-    }
 }

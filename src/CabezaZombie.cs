@@ -16,7 +16,4 @@ public class CabezaZombie : UnityEngine.MonoBehaviour {
     public virtual void OnEnable() {
         this.collider.enabled = true;
     }
-    
-    public virtual void Main() {
-    }
 }

@@ -6,12 +6,12 @@ public class Claymore : MonoBehaviour {
     	private PoolManager script_pool_manager;
     
     	// Use this for initialization
-    	public virtual new void Awake () {
+    	public virtual void Awake () {
     		script_respawn_claymores = (ObjetoTemporal)GetComponent(typeof(ObjetoTemporal));
     		script_pool_manager = (PoolManager)GameObject.Find("PoolManager").GetComponent(typeof(PoolManager));
     	}
     	
-    	public virtual new void OnTriggerEnter (Collider other) {
+    	public virtual void OnTriggerEnter (Collider other) {
     		// Only objects tagged Enemy set the claymore off.
     		if (other.collider.gameObject.tag=="Enemy") {
     			script_pool_manager.ActivarEfectoExplosion(gameObject);

@@ -20,7 +20,7 @@ public class ConfiguracionArmas : MonoBehaviour {
     	private string guardado_mejoras_cargadores_arma_activa;
     	private string guardado_mejoras_peso_arma_activa;
     	
-    	public virtual new void Awake () {
+    	public virtual void Awake () {
     		for (int i = 0; i < array_scripts_gun_status.Length; i++) {
     			// Save keys end with the array index, so reordering the array swaps the upgrades
     			// between weapons.
@@ -53,6 +53,4 @@ public class ConfiguracionArmas : MonoBehaviour {
     			
     		}
     	}
-    	
-    	public virtual new void Main(){}
 }

@@ -36,8 +36,4 @@ public class ConfiguracionRenderSetting : MonoBehaviour
             luz.light.shadows = LightShadows.None;
         }
     }
-
-    public virtual void Main()
-    {
-    }
 }

@@ -25,8 +25,4 @@ public class Controles : MonoBehaviour
     public virtual void DesactivarControles()
     {
     }
-
-    public virtual void Main()
-    {
-    }
 }

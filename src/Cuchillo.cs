@@ -10,11 +10,11 @@ public class Cuchillo : MonoBehaviour {
     	
     	private RaycastHit hit;
     	
-    	public virtual new void Awake () {
+    	public virtual void Awake () {
     		script_pool_manager = (PoolManager)GameObject.Find("PoolManager").GetComponent(typeof(PoolManager));
     	}
     	
-    	public virtual new void FixedUpdate () {
+    	public virtual void FixedUpdate () {
     		Vector3 fwd = player.transform.TransformDirection (Vector3.forward);
     
     		// The 1-unit ray runs every physics step. Damage repeats each step while an enemy

@@ -185,8 +185,4 @@ public class DamageManagerIA : MonoBehaviour
 		// Cleared after respawn so the pooled enemy can die again when it is reused.
 		muriendo = false;
 	}
-
-	public virtual void Main()
-	{
-	}
 }

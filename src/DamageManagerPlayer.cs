@@ -153,8 +153,4 @@ public class DamageManagerPlayer : MonoBehaviour
 			}
 		}
 	}
-
-	public virtual void Main()
-	{
-	}
 }

@@ -28,7 +28,4 @@ public class DesactivarElementosIA : UnityEngine.MonoBehaviour {
             this.animaciones.enabled = true;
         }
     }
-    
-    public virtual void Main() {
-    }
 }

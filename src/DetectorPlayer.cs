@@ -33,7 +33,4 @@ public class DetectorPlayer : UnityEngine.MonoBehaviour {
             this.hud_recoger_torreta.SetActive(false);
         }
     }
-    
-    public virtual void Main() {
-    }
 }

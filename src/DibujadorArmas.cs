@@ -34,8 +34,4 @@ public class DibujadorArmas : MonoBehaviour
 			}
 		}
 	}
-
-	public virtual void Main()
-	{
-	}
 }

@@ -57,8 +57,4 @@ public class DuracionTorreta : MonoBehaviour
 		localScale2.x = ancho;
 		indicador_duracion_torreta.transform.localScale = localScale2;
 	}
-
-	public virtual void Main()
-	{
-	}
 }

@@ -32,7 +32,4 @@ public class EfectoMuerteCamara : UnityEngine.MonoBehaviour {
             this.transform.rotation = UnityEngine.Quaternion.Lerp(this.transform.rotation, this.punto_objetivo_camara.rotation, (this.smooth * UnityEngine.Time.deltaTime));
         }
     }
-    
-    public virtual void Main() {
-    }
 }

@@ -600,8 +600,4 @@ public class EscenaMenuArmas : MonoBehaviour
 			Application.LoadLevel(escena);
 		}
 	}
-	
-	public virtual void Main()
-	{
-	}
 }

@@ -131,10 +131,6 @@ public class EscenaMenuDesafios : MonoBehaviour
 			Application.LoadLevel(escena);
 		}
 	}
-	
-	public virtual void Main()
-	{
-	}
 	public EscenaMenuDesafios()
 	{
 	}

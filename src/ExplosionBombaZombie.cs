@@ -48,8 +48,4 @@ public class ExplosionBombaZombie : MonoBehaviour
 		yield return new WaitForSeconds(tiempo_aparicion_humo);
 		script_pool_manager.ActivarEfectoHumoExplosion(gameObject);
 	}
-
-	public virtual void Main()
-	{
-	}
 }

@@ -36,7 +36,4 @@ public class FPCSoundMngr : UnityEngine.MonoBehaviour {
         yield return new UnityEngine.WaitForSeconds(this.duracion_sonido);
         this.ejecutar_proximo_sonido = true;
     }
-    
-    public virtual void Main() {
-    }
 }

@@ -360,8 +360,4 @@ public class GameLogic : MonoBehaviour
         }
         return resultado;
     }
-
-    public virtual void Main()
-    {
-    }
 }

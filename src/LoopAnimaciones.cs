@@ -14,7 +14,4 @@ public class LoopAnimaciones : UnityEngine.MonoBehaviour {
     
     public virtual void Update() {
     }
-    
-    public virtual void Main() {
-    }
 }

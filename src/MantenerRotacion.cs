@@ -12,7 +12,4 @@ public class MantenerRotacion : UnityEngine.MonoBehaviour {
     
     public virtual void Update() {
     }
-    
-    public virtual void Main() {
-    }
 }

@@ -42,7 +42,4 @@ public class MiniMap : UnityEngine.MonoBehaviour {
         inset.y = posicion_y;
         this.fondo.guiTexture.pixelInset = inset;
     }
-    
-    public virtual void Main() {
-    }
 }

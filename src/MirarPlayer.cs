@@ -17,7 +17,4 @@ public class MirarPlayer : UnityEngine.MonoBehaviour {
         angulos.x = 0;
         this.transform.localEulerAngles = angulos;
     }
-    
-    public virtual void Main() {
-    }
 }

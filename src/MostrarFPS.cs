@@ -58,7 +58,4 @@ public class MostrarFPS : UnityEngine.MonoBehaviour {
         UnityEngine.GUI.skin = this.MiSkin;
         UnityEngine.GUI.Label(new UnityEngine.Rect(this.Posicion_X_FRAMES, this.Posicion_Y_FRAMES, this.Ancho_GUI_FRAMES, this.Alto_GUI_FRAMES), (string.Empty + this.Frames));
     }
-    
-    public virtual void Main() {
-    }
 }

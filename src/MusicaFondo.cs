@@ -53,8 +53,4 @@ public class MusicaFondo : MonoBehaviour
             sound_source.mute = true;
         }
     }
-
-    public virtual void Main()
-    {
-    }
 }

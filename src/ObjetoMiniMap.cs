@@ -29,7 +29,4 @@ public class ObjetoMiniMap : UnityEngine.MonoBehaviour {
             this.transform.localEulerAngles = angulos;
         }
     }
-    
-    public virtual void Main() {
-    }
 }

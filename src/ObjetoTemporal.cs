@@ -65,8 +65,4 @@ public class ObjetoTemporal : MonoBehaviour
     {
         TiempoDesactivar = Lifetime + Time.time;
     }
-
-    public virtual void Main()
-    {
-    }
 }

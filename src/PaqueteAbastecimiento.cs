@@ -30,8 +30,4 @@ public class PaqueteAbastecimiento : MonoBehaviour
             script_seleccionar_equipo.SetActivar(false);
         }
     }
-
-    public virtual void Main()
-    {
-    }
 }

@@ -25,8 +25,4 @@ public class Plataformas : MonoBehaviour
         script_mouse_look_camara.enabled = false;
         script_touch_look.enabled = true;
     }
-
-    public virtual void Main()
-    {
-    }
 }

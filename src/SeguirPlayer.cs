@@ -12,7 +12,4 @@ public class SeguirPlayer : UnityEngine.MonoBehaviour {
     public virtual void Update() {
         this.transform.position = UnityEngine.Vector3.Lerp(this.transform.position, this.player.transform.position, (5 * UnityEngine.Time.deltaTime));
     }
-    
-    public virtual void Main() {
-    }
 }

@@ -19,7 +19,4 @@ public class SetLayer : UnityEngine.MonoBehaviour {
             this.ChangeLayersRecursively(hijo, name);
         }
     }
-    
-    public virtual void Main() {
-    }
 }

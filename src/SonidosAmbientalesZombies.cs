@@ -21,7 +21,4 @@ public class SonidosAmbientalesZombies : UnityEngine.MonoBehaviour {
             this.tiempo = 0F;
         }
     }
-    
-    public virtual void Main() {
-    }
 }

@@ -7,7 +7,7 @@ public class ZN_GetRandomTexture : MonoBehaviour {
 	public Texture[] textures;  
     	public float rndNr;
     	// Use this for initialization
-    	public virtual new void Awake () {
+    	public virtual void Awake () {
     		// Picks a random index; with 4 textures, value 0.6 gives Ceil(2.4) = 3, minus 1 is
     		// index 2. An empty array leaves index -1 and throws.
     		rndNr =  Mathf.Ceil (Random.value * textures.Length);
@@ -16,7 +16,7 @@ public class ZN_GetRandomTexture : MonoBehaviour {
     	}
     	
     	// Update is called once per frame
-    	public virtual new void Update () {
+    	public virtual void Update () {
     		
     	}
 }
@@ -27,13 +27,13 @@ public class ZN_KicsitMozgatoBasz : MonoBehaviour {
     	/// <summary>
     	/// Remembers the start x and z so the drift in Update can snap back to them.
     	/// </summary>
-    	public virtual new void Start () {
+    	public virtual void Start () {
     		curX = transform.position.x;
     		curZ = transform.position.z;
     	}
     	
     	// Update is called once per frame
-    	public virtual new void Update () {
+    	public virtual void Update () {
     		// Translate moves along local axes, but the resets below check world x and z.
     		// Unrotated, x snaps back after about 1 s and z after about 0.7 s.
     		transform.Translate(0.01f * Time.deltaTime , 0f, 0.01f * Time.deltaTime );
@@ -53,7 +53,7 @@ public class ZN_KicsitMozgatoBasz : MonoBehaviour {
 public class ZN_LookatTarget : MonoBehaviour {
     	public GameObject lookatTarget;
     	// Update is called once per frame
-    	public virtual new void Update () {
+    	public virtual void Update () {
     		// lookatTarget must be assigned, or this throws every frame.
     		transform.LookAt(lookatTarget.transform);
     	}
@@ -67,12 +67,12 @@ public class ZN_Raycast : MonoBehaviour {
     	public float cooldown;
     	public float changeCooldown;
     	public int selected;
-    	public virtual new void Start () {
+    	public virtual void Start () {
     		
     	}
     	
     	// Update is called once per frame
-    	public virtual new void Update () {
+    	public virtual void Update () {
     		if (cooldown >0) cooldown -= Time.deltaTime; //graphilta!
     		if (changeCooldown >0) changeCooldown -= Time.deltaTime; //graphilta!
     		Ray ray = Camera.main.ScreenPointToRay (Input.mousePosition);
@@ -105,7 +105,7 @@ public class ZN_ZombieBasicBehavior : MonoBehaviour {
     	public GameObject Zombie;
     	public GameObject[] createThis;
     	// Use this for initialization
-    	public virtual new void Start () {
+    	public virtual void Start () {
     		
     		
     		// Walks for the first 3 s before the random state changes begin.
@@ -122,7 +122,7 @@ public class ZN_ZombieBasicBehavior : MonoBehaviour {
     	}
     	
     	// Update is called once per frame
-    	public virtual new void Update () {
+    	public virtual void Update () {
     		if (HPCD >0) HPCD = HPCD - Time.deltaTime;
     		
     		
@@ -266,7 +266,7 @@ public class ZN_ZombieBasicBehavior : MonoBehaviour {
     		
     	}
     	
-    	public virtual new void OnTriggerEnter (Collider other) {
+    	public virtual void OnTriggerEnter (Collider other) {
     		
     		
     		
@@ -310,7 +310,7 @@ public class ZN_ZombieCreator : MonoBehaviour {
     	public GameObject[] createThis;
     	public float rndNr =  0f;
     	
-    	public virtual new void Update () {
+    	public virtual void Update () {
     		CD -= Time.deltaTime; //graphilta!
     		if ( !(CD >= 0) ) {
     			// Spawns one random prefab every 0.2 s, spread ±5 units along x.
@@ -342,12 +342,12 @@ public class ZN_ZombieCreator : MonoBehaviour {
  [Serializable]
 public class ZN_destroyThisTimed : MonoBehaviour {
     	public float destroyTime = 5;
-    	public virtual new void Start () {
+    	public virtual void Start () {
     		// The object is removed destroyTime seconds after Start.
     		Destroy(gameObject, destroyTime);
     	}
     	
-    	public virtual new void Update () {
+    	public virtual void Update () {
     		
     	}
 }
