@@ -5,11 +5,11 @@ using Xunit;
 using D = Escenas.Disposicion;
 
 /// <summary>
-/// Trabajos 1 a 8: las escenas de menu, cada una cargada por su nombre y tocada en sus botones.
+/// Las escenas de menu, cada una cargada por su nombre y tocada en sus botones.
 /// </summary>
 public class MenusTests : Prueba {
 
-	// 1. Presentacion: idioma, ocho disparos con sus decals antes del menu, musica, anuncio preparado y menu a los 3 s
+	// Presentacion: idioma, ocho disparos con sus decals antes del menu, musica, anuncio preparado y menu a los 3 s
 	[Fact]
 	public void Presentacion_pone_idioma_dispara_ocho_decals_y_pasa_al_menu_a_los_3s(){
 		CultureInfo cultura = CultureInfo.CurrentUICulture;
@@ -44,7 +44,7 @@ public class MenusTests : Prueba {
 		}
 	}
 
-	// 2. Menu principal: enlace de privacidad, empezar (con el texto de carga), records y salir
+	// Menu principal: enlace de privacidad, empezar (con el texto de carga), records y salir
 	[Fact]
 	public void MenuPrincipal_abre_privacidad_empieza_con_texto_de_carga_records_y_sale(){
 		Cargar("Menu_Principal");
@@ -71,7 +71,7 @@ public class MenusTests : Prueba {
 		Assert.Contains("QUIT", Salida.ToString());
 	}
 
-	// 3. Mejoras de armas: pasar de arma, letrero de EXP, comprar un nivel por 5000 (barras) y continuar. El nivel de
+	// Mejoras de armas: pasar de arma, letrero de EXP, comprar un nivel por 5000 (barras) y continuar. El nivel de
 	// manejo comprado llega al arma en la partida (GunStatus.GetPeso).
 	[Fact]
 	public void MenuArmas_navega_compra_manejo_y_el_nivel_llega_al_arma_de_la_partida(){
@@ -110,7 +110,7 @@ public class MenusTests : Prueba {
 		return new Rect(D.ArmasMejorarX, D.ArmasFilasY[fila] - 5, D.ArmasMejorarAncho, D.ArmasMejorarAlto);
 	}
 
-	// 4. Eleccion de desafio: uno bloqueado por EXP no carga; el 0 carga la precarga con su texto de carga
+	// Eleccion de desafio: uno bloqueado por EXP no carga; el 0 carga la precarga con su texto de carga
 	[Fact]
 	public void MenuDesafios_ignora_el_bloqueado_y_carga_la_precarga_del_elegido(){
 		VariablesGlobales.desafio_activo = 2;
@@ -127,7 +127,7 @@ public class MenusTests : Prueba {
 		Assert.Equal("Escena_Precarga", Anfitrion.EscenaActual);
 	}
 
-	// 5. Precarga: continuar esconde el boton, muestra el texto de carga y al segundo carga Escena_N del desafio
+	// Precarga: continuar esconde el boton, muestra el texto de carga y al segundo carga Escena_N del desafio
 	[Fact]
 	public void Precarga_continua_a_la_escena_del_desafio_activo(){
 		VariablesGlobales.desafio_activo = 2;
@@ -144,7 +144,7 @@ public class MenusTests : Prueba {
 		Assert.Equal("Escena_2", Anfitrion.EscenaActual);
 	}
 
-	// 6. Resultados: EXP y dinero ganados y totales, record, imagen del desafio activo, tiempo y volumen repuestos, atras
+	// Resultados: EXP y dinero ganados y totales, record, imagen del desafio activo, tiempo y volumen repuestos, atras
 	[Fact]
 	public void Resultado_guarda_EXP_dinero_record_muestra_el_desafio_y_vuelve(){
 		VariablesGlobales.numero_oleada = 7;
@@ -180,7 +180,7 @@ public class MenusTests : Prueba {
 		Assert.Equal("Escena_Intermedia_Intersticial", Anfitrion.EscenaActual);
 	}
 
-	// 7. Intersticial: muestra el anuncio preparado en la presentacion, repone tiempo y volumen y vuelve al menu
+	// Intersticial: muestra el anuncio preparado en la presentacion, repone tiempo y volumen y vuelve al menu
 	[Fact]
 	public void Intersticial_muestra_el_anuncio_y_vuelve_al_menu_principal(){
 		Cargar("Escena_Presentacion");
@@ -198,7 +198,7 @@ public class MenusTests : Prueba {
 		Assert.Equal("Menu_Principal", Anfitrion.EscenaActual);
 	}
 
-	// 8. Records: el record de cada desafio (0 si no hay) y atras por el intersticial
+	// Records: el record de cada desafio (0 si no hay) y atras por el intersticial
 	[Fact]
 	public void Logros_muestra_el_record_de_cada_desafio_y_vuelve(){
 		PlayerPrefs.SetInt("Record_Escenario_0", 4);

@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Trabajos 25 y 26: la herramienta CrearWaypoints y los scripts del paquete de zombies (ZN_*), que no estan en
+/// La herramienta CrearWaypoints y los scripts del paquete de zombies (ZN_*), que no estan en
 /// ninguna escena del juego: cada test los pone en objetos de una escena propia.
 /// </summary>
 public class PaqueteZombiesTests : Prueba {
@@ -32,7 +32,7 @@ public class PaqueteZombiesTests : Prueba {
 
 	static GameObject[] Llamados(string nombre){ return Anfitrion.ObjetosEscena().Where(o => o.name == nombre).ToArray(); }
 
-	// 25. CrearWaypoints: al empezar pone una rejilla de 10 x 10 copias del prefab, de -90 a 90 cada 20, a su altura
+	// CrearWaypoints: al empezar pone una rejilla de 10 x 10 copias del prefab, de -90 a 90 cada 20, a su altura
 	[Fact]
 	public void CrearWaypoints_pone_una_rejilla_de_10x10_waypoints(){
 		Escena(delegate {
@@ -50,7 +50,7 @@ public class PaqueteZombiesTests : Prueba {
 				Assert.Single(waypoints, w => w.transform.position == new Vector3(x, 0.5f, z) && w.tag == "Waypoint");
 	}
 
-	// 26. ZN_ZombieBasicBehavior: saca un modelo al azar como hijo y anda 3 s; cada explosion echa sangre y le quita
+	// ZN_ZombieBasicBehavior: saca un modelo al azar como hijo y anda 3 s; cada explosion echa sangre y le quita
 	// vida salvo en los 0.7 s tras la anterior, y la tercera lo mata (collider a cero y destruido); una barrera le
 	// hace atacar
 	[Fact]
@@ -113,7 +113,7 @@ public class PaqueteZombiesTests : Prueba {
 		Assert.Contains(zombie.zombieState, new[]{ 10, 11 });
 	}
 
-	// 26. ZN_ZombieCreator saca un prefab al azar cada 0.2 s (tras 1 s) a +-5 en x, y 9 de golpe con espacio;
+	// ZN_ZombieCreator saca un prefab al azar cada 0.2 s (tras 1 s) a +-5 en x, y 9 de golpe con espacio;
 	// ZN_destroyThisTimed los destruye a su tiempo
 	[Fact]
 	public void ZN_ZombieCreator_saca_zombies_y_ZN_destroyThisTimed_los_destruye(){
@@ -139,7 +139,7 @@ public class PaqueteZombiesTests : Prueba {
 		Assert.DoesNotContain(creados[0], Anfitrion.ObjetosEscena());
 	}
 
-	// 26. ZN_Raycast lleva su marca a donde apunta el raton y con el boton dispara (bala y explosion) cada 0.1 s;
+	// ZN_Raycast lleva su marca a donde apunta el raton y con el boton dispara (bala y explosion) cada 0.1 s;
 	// ZN_LookatTarget mira a su objetivo; ZN_GetRandomTexture pone una de sus texturas; ZN_KicsitMozgatoBasz tiembla
 	// sin alejarse
 	[Fact]

@@ -5,14 +5,14 @@ using Xunit;
 using D = Escenas.Disposicion;
 
 /// <summary>
-/// Trabajos 9 a 24: la partida (Escena_0) con sus scripts, movida por toques en sus botones y por frames.
+/// La partida (Escena_0) con sus scripts, movida por toques en sus botones y por frames.
 /// </summary>
 public class PartidaTests : PruebaPartida {
 
 	// Los waypoints de la esquina 0, por donde salen los zombies con el player en el centro
 	static readonly Vector3[] Esquina0 = { new Vector3(-20, 0, 20), new Vector3(-14, 0, 20), new Vector3(-20, 0, 14) };
 
-	// 9. Oleadas: el primer zombie sale a los 6 s por una esquina, uno por segundo; la oleada se completa al llegar
+	// Oleadas: el primer zombie sale a los 6 s por una esquina, uno por segundo; la oleada se completa al llegar
 	// a sus bajas y lo anuncia
 	[Fact]
 	public void Oleada_saca_zombies_por_la_esquina_y_anuncia_que_se_completa(){
@@ -36,7 +36,7 @@ public class PartidaTests : PruebaPartida {
 		Assert.False(Comp<GUIText>("GUITextMensaje").enabled);
 	}
 
-	// 10. IA: un zombie tras un muro va por los waypoints, al ver al player va a por el y le pega; suena
+	// IA: un zombie tras un muro va por los waypoints, al ver al player va a por el y le pega; suena
 	[Fact]
 	public void Zombie_rodea_el_muro_por_los_waypoints_ataca_y_suena(){
 		Empezar();
@@ -51,7 +51,7 @@ public class PartidaTests : PruebaPartida {
 		Assert.True(SaludPlayer.GetHp() < 100);
 	}
 
-	// 10. IA (visibilidad): fuera de la camara el zombie apaga su malla y sus animaciones, y las enciende al verse
+	// IA (visibilidad): fuera de la camara el zombie apaga su malla y sus animaciones, y las enciende al verse
 	[Fact]
 	public void Zombie_fuera_de_la_camara_apaga_malla_y_animaciones(){
 		Empezar();
@@ -70,7 +70,7 @@ public class PartidaTests : PruebaPartida {
 		Assert.True(zombie.GetComponent<Animation>().enabled);
 	}
 
-	// 11. Disparo: gasta balas al ritmo del arma, suena, da al zombie bajo la mira (roja), marca el impacto, retrocede
+	// Disparo: gasta balas al ritmo del arma, suena, da al zombie bajo la mira (roja), marca el impacto, retrocede
 	// el arma; recargar toma un cargador
 	[Fact]
 	public void Disparo_gasta_balas_da_al_zombie_marca_el_impacto_retrocede_y_recarga(){
@@ -108,7 +108,7 @@ public class PartidaTests : PruebaPartida {
 		Assert.Equal(17, Arma("Fusil").GetCargadoresActuales());
 	}
 
-	// 12. Muerte y recompensa: un headshot mata y paga 200, el muerto ya no recibe disparos, vuelve al pool y sale otro
+	// Muerte y recompensa: un headshot mata y paga 200, el muerto ya no recibe disparos, vuelve al pool y sale otro
 	[Fact]
 	public void Headshot_mata_paga_200_devuelve_el_zombie_al_pool_y_saca_otro(){
 		Empezar();
@@ -132,7 +132,7 @@ public class PartidaTests : PruebaPartida {
 		Assert.Contains(Esquina0, w => Vector3.Distance(w, otro.transform.position) < 1);
 	}
 
-	// 13. Granadas: se lanza una hacia delante, explota al caer, mata al zombie cercano, esparce miembros y suena;
+	// Granadas: se lanza una hacia delante, explota al caer, mata al zombie cercano, esparce miembros y suena;
 	// la siguiente espera un segundo
 	[Fact]
 	public void Granada_explota_al_caer_mata_al_zombie_y_esparce_miembros(){
@@ -157,7 +157,7 @@ public class PartidaTests : PruebaPartida {
 		Assert.Equal(2, Disparo.GetMunicionGranadas());
 	}
 
-	// 14. Claymores: se pone a los pies del player tras su animacion; un zombie que la pisa la hace explotar
+	// Claymores: se pone a los pies del player tras su animacion; un zombie que la pisa la hace explotar
 	[Fact]
 	public void Claymore_se_coloca_y_explota_cuando_un_zombie_la_pisa(){
 		Empezar();
@@ -182,7 +182,7 @@ public class PartidaTests : PruebaPartida {
 		Assert.Equal(0, Disparo.GetNumeroArmaActiva());
 	}
 
-	// 15. Cuchillo: saca el cuchillo el tiempo de su animacion, dana al zombie de delante y vuelve al arma
+	// Cuchillo: saca el cuchillo el tiempo de su animacion, dana al zombie de delante y vuelve al arma
 	[Fact]
 	public void Cuchillo_dana_al_zombie_de_delante_y_vuelve_al_fusil(){
 		Empezar();
@@ -203,7 +203,7 @@ public class PartidaTests : PruebaPartida {
 		Assert.Equal(0, Disparo.GetNumeroArmaActiva());
 	}
 
-	// 16. Torretas: se pone delante, dispara sola al zombie en su linea, su barra de duracion baja, y se recoge
+	// Torretas: se pone delante, dispara sola al zombie en su linea, su barra de duracion baja, y se recoge
 	[Fact]
 	public void Torreta_se_coloca_dispara_sola_baja_su_barra_y_se_recoge(){
 		Empezar();
@@ -240,7 +240,7 @@ public class PartidaTests : PruebaPartida {
 		Assert.Equal(disparos, Veces("disparo_torreta"));
 	}
 
-	// 17. Tienda: andar hasta el paquete la abre; mientras, los toques compran y no disparan; al salir se cierra
+	// Tienda: andar hasta el paquete la abre; mientras, los toques compran y no disparan; al salir se cierra
 	[Fact]
 	public void Tienda_se_abre_en_el_paquete_compra_claymores_y_se_cierra_al_salir(){
 		Empezar();
@@ -276,7 +276,7 @@ public class PartidaTests : PruebaPartida {
 		Assert.False(Comp<SeleccionarEquipo>("GameLogic").GetSeleccionandoEquipo());
 	}
 
-	// 18. Moverse: el joystick mueve al player por el suelo a su velocidad, suenan los pasos y el arma se balancea
+	// Moverse: el joystick mueve al player por el suelo a su velocidad, suenan los pasos y el arma se balancea
 	[Fact]
 	public void Joystick_mueve_al_player_con_pasos_y_balanceo_del_arma(){
 		Empezar();
@@ -294,7 +294,7 @@ public class PartidaTests : PruebaPartida {
 		Assert.InRange(Player.transform.position.x, -2.8f, -2.3f);
 	}
 
-	// 19. Mirar: deslizar en la zona de la camara gira al player (sin limite) y cabecea la camara (hasta 45 grados);
+	// Mirar: deslizar en la zona de la camara gira al player (sin limite) y cabecea la camara (hasta 45 grados);
 	// Plataformas deja solo el control tactil
 	[Fact]
 	public void Deslizar_gira_al_player_y_cabecea_la_camara_hasta_45_grados(){
@@ -316,7 +316,7 @@ public class PartidaTests : PruebaPartida {
 		Assert.Equal(45, Player.transform.eulerAngles.y, 1);
 	}
 
-	// 20. Dano al player: un golpe baja la salud, la barra y enciende el flash rojo; a los 4 s se cura; sin salud
+	// Dano al player: un golpe baja la salud, la barra y enciende el flash rojo; a los 4 s se cura; sin salud
 	// muere: pantalla de muerte, controles fuera, camara al suelo y resultados a los 3 s
 	[Fact]
 	public void Player_recibe_dano_se_cura_y_al_morir_acaba_la_partida(){
@@ -359,7 +359,7 @@ public class PartidaTests : PruebaPartida {
 		Assert.Equal("Escena_Resultado_Partida", Anfitrion.EscenaActual);
 	}
 
-	// 21. Jefe: ataca de cerca, lanza una bomba desde su punto de disparo que explota al tocar y hiere al player
+	// Jefe: ataca de cerca, lanza una bomba desde su punto de disparo que explota al tocar y hiere al player
 	[Fact]
 	public void Jefe_lanza_una_bomba_que_explota_y_hiere_al_player(){
 		Empezar();
@@ -381,7 +381,7 @@ public class PartidaTests : PruebaPartida {
 		Assert.Equal(40, SaludPlayer.GetHp());
 	}
 
-	// 22. Pausa: el boton de pausa para el juego; el de menu principal vuelve por el intersticial al menu
+	// Pausa: el boton de pausa para el juego; el de menu principal vuelve por el intersticial al menu
 	[Fact]
 	public void Pausa_y_menu_principal_vuelven_por_el_intersticial_con_el_juego_en_marcha(){
 		Empezar();
@@ -396,7 +396,7 @@ public class PartidaTests : PruebaPartida {
 		Assert.Equal(1, AudioListener.volume);
 	}
 
-	// 23. HUD: dinero y municion al dia, minimapa arriba a la izquierda siguiendo al player, y los FPS
+	// HUD: dinero y municion al dia, minimapa arriba a la izquierda siguiendo al player, y los FPS
 	[Fact]
 	public void HUD_muestra_dinero_municion_minimapa_y_fps(){
 		Empezar();
@@ -412,7 +412,7 @@ public class PartidaTests : PruebaPartida {
 		Assert.Contains("30.00", Anfitrion.Etiquetas);
 	}
 
-	// 24. Decorado: cada script del escenario hace lo suyo
+	// Decorado: cada script del escenario hace lo suyo
 	[Fact]
 	public void Decorado_gira_sigue_mira_suena_y_configura_la_escena(){
 		RenderSettings.fog = false;
