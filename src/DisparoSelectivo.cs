@@ -138,7 +138,7 @@ public class DisparoSelectivo : MonoBehaviour {
 					lanzando_granada = true;
 					script_pool_manager.ActivarGranada(velocidad_lanzamiento_granada, punto_disparo);
 					municion_granadas--;
-					StartCoroutine(PermitirSiguienteGranada());;
+					StartCoroutine(PermitirSiguienteGranada());
 				}
 				
 				// Claymore:

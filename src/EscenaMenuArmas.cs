@@ -295,7 +295,7 @@ public class EscenaMenuArmas : MonoBehaviour
 	{
 		if (n_arma == 0 || n_arma == 1)
 		{
-			this.letrero_unlock.gameObject.gameObject.SetActive(false);
+			this.letrero_unlock.gameObject.SetActive(false);
 		}
 		else if (n_arma == 2)
 		{

@@ -126,7 +126,7 @@ public class EscenaMenuDesafios : MonoBehaviour
 			this.efecto_sonido_boton.PlayOneShot(this.efecto_sonido_boton.clip, 1);
 			// The loading overlay appears before the wait so it is visible while the button sound
 			// plays.
-			this.gui_loading.gameObject.SetActive(true);
+			this.gui_loading.SetActive(true);
 			yield return new WaitForSeconds(this.efecto_sonido_boton.clip.length);
 			Application.LoadLevel(escena);
 		}

@@ -80,7 +80,7 @@ public class EscenaMenuInicio : MonoBehaviour {
 			cargando_escena = true;
 			// sonido botton
 			efecto_sonido_boton.PlayOneShot(efecto_sonido_boton.clip, 1);
-			gui_loading.gameObject.SetActive(true);
+			gui_loading.SetActive(true);
 			// The wait lasts the length of the clip so the sound finishes before the scene is
 			// replaced.
 			yield return new WaitForSeconds(efecto_sonido_boton.clip.length);

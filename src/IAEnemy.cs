@@ -410,7 +410,7 @@ public class IAEnemy : MonoBehaviour
 	{
 		// The third argument of Linecast is a layer mask, so 11 and 13 are bit masks of several
 		// layers, not layer numbers. Any hit on them blocks sight.
-		return ((Physics.Linecast(transform.position, target.position, 11) || Physics.Linecast(transform.position, target.position, 13)) ? 0 : 1) != 0;
+		return !(Physics.Linecast(transform.position, target.position, 11) || Physics.Linecast(transform.position, target.position, 13));
 	}
 
 	public virtual void asignarWaypointVisible()

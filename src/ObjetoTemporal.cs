@@ -42,7 +42,7 @@ public class ObjetoTemporal : MonoBehaviour
         else
         {
             transform.position = PuntoRespawn.position;
-            transform.parent = PuntoRespawn.transform;
+            transform.parent = PuntoRespawn;
         }
         // Resets each local rotation axis to zero so a reused object comes back upright.
         Vector3 angulos_x = transform.localEulerAngles;
